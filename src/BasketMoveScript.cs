@@ -133,14 +133,14 @@ public class BasketMoveScript : MonoBehaviour
 		if (other.GetComponent <Rigidbody2D> ().isKinematic) {
 			return;
 		}	
-		float timeLeft = GameObject.Find ("GameController").GetComponent<GameManagerScript> ().timeLeft;
+		float timeLeft = GameObject.Find ("GameController").GetComponent<GameControllerScript2> ().timeLeft;
 		if (other.tag == "Time" && timeLeft > 0) {//for time effect 
 			timeSound.Play ();
 			// Raising gravityScale makes the caught item fall away quickly instead of staying on
 			// the basket.
 			other.GetComponent<Rigidbody2D> ().gravityScale = 5;
 			// A Time item adds 3 seconds only while time remains.
-			GameObject.Find ("GameController").GetComponent<GameManagerScript> ().timeLeft += 3;
+			GameObject.Find ("GameController").GetComponent<GameControllerScript2> ().timeLeft += 3;
 			Instantiate (PlusText, gameObject.transform.position, Quaternion.identity);
 
 
@@ -154,7 +154,7 @@ public class BasketMoveScript : MonoBehaviour
 
 			other.GetComponent<Rigidbody2D> ().gravityScale = 5;
 			// No clamp here; the controller's update step brings a negative value back to zero.
-			GameObject.Find ("GameController").GetComponent<GameManagerScript> ().timeLeft -= 5;
+			GameObject.Find ("GameController").GetComponent<GameControllerScript2> ().timeLeft -= 5;
 			Instantiate (minusText, gameObject.transform.position, Quaternion.identity);
 		}
 

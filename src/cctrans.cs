@@ -73,3 +73,28 @@ public class CCMoveTo : MonoBehaviour
 
     
 }
+
+public class CCScaleTo : MonoBehaviour
+{
+
+    public Vector3 target;
+    public float duration;
+
+
+    public void create(Vector3 scale, float time)
+    {
+        duration = time;
+        target = scale;
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        // Eases like CCMoveTo; a duration of 0 gives an infinite rate, which snaps to the target.
+        float rate = 1 / duration;
+        transform.localScale = Vector3.Lerp(transform.localScale, target, Time.deltaTime * rate * 2);
+
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityPlayer;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from a clean engine (objects, time, input, scenes) and its own empty prefs
+/// folder, and builds the few objects its job touches as the scene would hold them.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+	protected GameTest()
+	{
+		Environment.SetEnvironmentVariable("PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "kidgame-tests", Guid.NewGuid().ToString("N")));
+		Host.Reset();
+	}
+
+	public void Dispose() => Host.Reset();
+
+	protected static GameObject MainCamera()
+	{
+		var cam = Obj("Main Camera", new Vector3(0, 0, -10), typeof(Camera));
+		cam.tag = "MainCamera";
+		return cam;
+	}
+
+	protected static GameObject Obj(string name, Vector3 position, params Type[] components)
+	{
+		var go = new GameObject(name, components);
+		go.transform.position = position;
+		return go;
+	}
+
+	protected static GameObject Obj(string name, params Type[] components) => Obj(name, Vector3.zero, components);
+
+	protected static GameObject Child(GameObject parent, string name, params Type[] components)
+	{
+		var go = new GameObject(name, components);
+		go.transform.parent = parent.transform;
+		go.transform.localPosition = Vector3.zero;
+		return go;
+	}
+
+	/// <summary>A UI button wired, as the scene's inspector would, to a method of a script.</summary>
+	protected static GameObject UiButton(string name, params Type[] components)
+	{
+		var types = new Type[components.Length + 2];
+		types[0] = typeof(RectTransform); types[1] = typeof(Button);
+		components.CopyTo(types, 2);
+		return new GameObject(name, types);
+	}
+
+	protected static void OnClick(GameObject button, UnityEngine.Events.UnityAction action) => button.GetComponent<Button>().onClick.AddListener(action);
+
+	/// <summary>Registers a scene and loads it at once.</summary>
+	protected static void Scene(string name, Action build)
+	{
+		Host.Register(name, build);
+		Host.Load(name);
+	}
+
+	protected static void SetStatic(Type type, string field, object value) =>
+		type.GetField(field, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(null, value);
+
+	protected static T GetStatic<T>(Type type, string field) =>
+		(T)type.GetField(field, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
+
+	protected static void Set(object target, string field, object value) =>
+		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+}
