@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -18,6 +19,22 @@ public abstract class GameTest : IDisposable
 	{
 		Environment.SetEnvironmentVariable("PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "kidgame-tests", Guid.NewGuid().ToString("N")));
 		Host.Reset();
+		ResetGameStatics();
+	}
+
+	static Dictionary<FieldInfo, object> initialStatics;
+
+	/// <summary>The game's static fields live across scene loads, so each test starts them from their first values.</summary>
+	static void ResetGameStatics()
+	{
+		bool first = initialStatics == null;
+		if (first) initialStatics = new Dictionary<FieldInfo, object>();
+		foreach (Type t in typeof(Play).Assembly.GetTypes())
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (f.IsLiteral || f.IsInitOnly || t.ContainsGenericParameters) continue;
+				if (first) initialStatics[f] = f.GetValue(null); else f.SetValue(null, initialStatics[f]);
+			}
 	}
 
 	public void Dispose() => Host.Reset();
