@@ -140,13 +140,12 @@ public class WeldingScritp : MonoBehaviour
 	
 	void OnTriggerEnter2D(Collider2D other)
 	{
-		
-		
-		
-		
-		
-		
-		
+		// The held welder seals a scratch it touches; OnMouseUp counts the sealed ones.
+		if (drag && (other.gameObject == scratch1 || other.gameObject == scratch2 || other.gameObject == scratch3))
+		{
+			other.GetComponent<Renderer>().material.color = new Color(1f, 1f, 1f, 0f);
+			other.enabled = false;
+		}
 	}
 	
 	private IEnumerator DestroyAll()

@@ -63,6 +63,28 @@ public abstract class GameTest : IDisposable
 		return go;
 	}
 
+	protected static Image Img(string name, float fill = 0)
+	{
+		var image = new GameObject(name, typeof(RectTransform), typeof(Image)).GetComponent<Image>();
+		image.fillAmount = fill;
+		return image;
+	}
+
+	protected static GameObject Inactive(GameObject go) { go.SetActive(false); return go; }
+
+	/// <summary>The kid's face, its three expressions and the cheer.</summary>
+	protected static CharacterExpressions Face(string name = "face")
+	{
+		var face = Obj(name, typeof(AudioSource), typeof(CharacterExpressions)).GetComponent<CharacterExpressions>();
+		face.HappyObject = Child(face.gameObject, "happy");
+		face.SadObject = Child(face.gameObject, "sad");
+		face.HurtObject = Child(face.gameObject, "hurt");
+		face.cheerSound = face.GetComponent<AudioSource>();
+		return face;
+	}
+
+	protected static float Alpha(GameObject go) => go.GetComponent<Renderer>().material.color.a;
+
 	/// <summary>A UI button wired, as the scene's inspector would, to a method of a script.</summary>
 	protected static GameObject UiButton(string name, params Type[] components)
 	{
