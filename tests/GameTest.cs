@@ -70,6 +70,13 @@ public abstract class GameTest : IDisposable
 		return image;
 	}
 
+	/// <summary>A prefab: kept under an inactive holder, so it does nothing itself while its copies are active.</summary>
+	protected static GameObject Prefab(string name, params Type[] components)
+	{
+		var holder = Inactive(new GameObject(name + " prefab"));
+		return Child(holder, name, components);
+	}
+
 	protected static GameObject Inactive(GameObject go) { go.SetActive(false); return go; }
 
 	/// <summary>The kid's face, its three expressions and the cheer.</summary>
