@@ -155,11 +155,11 @@ namespace UnityPlayer
 				pressed = HitAt(Camera.main.ScreenToWorldPoint(Input.mousePosition));
 				if (pressed != null) Engine.Send(pressed, "OnMouseDown", null, true, false);
 			}
-			else if (pressed != null && Input.mouseHeld && !pressed.destroyed) Engine.Send(pressed, "OnMouseDrag", null, true, false);
+			else if (pressed != null && Input.mouseHeld && pressed.activeInHierarchy) Engine.Send(pressed, "OnMouseDrag", null, true, false);
 			if (releasePending)
 			{
 				releasePending = false;
-				if (pressed != null && !pressed.destroyed) Engine.Send(pressed, "OnMouseUp", null, true, false);
+				if (pressed != null && pressed.activeInHierarchy) Engine.Send(pressed, "OnMouseUp", null, true, false);
 				pressed = null;
 			}
 		}
