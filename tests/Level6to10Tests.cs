@@ -159,4 +159,136 @@ public class Level6to10Tests : GameTest
 		Host.Step();
 		Assert.True(minigame == null);
 	}
+
+	[Fact]
+	public void Level7_hammer_breaks_the_bucket_the_brush_cleans_the_hair_and_the_football_goes_in_the_box()
+	{
+		GameObject hammer = null, brush = null, football = null, swing = null, box = null, hair = null, bucket = null;
+		Sprite dented = new Sprite("dented"), cracked = new Sprite("cracked");
+		Host.Register("toysminigame", () => { MainCamera(); DragTool(Obj("tools"), "car", 0, 0); });
+		Scene("Level7", () =>
+		{
+			MainCamera();
+			var character = Character("bucket", "hair");
+			bucket = character.transform.Find("bucket").gameObject;
+			hair = character.transform.Find("hair").gameObject;
+			hair.GetComponent<BoxCollider2D>().size = new Vector2(3, 2);
+			Bar();
+			Obj("brushsound", typeof(AudioSource));
+			Obj("hammersound", typeof(AudioSource));
+			var tools = Obj("tools");
+			hammer = DragTool(tools, "hammer", -2, -4);
+			brush = Inactive(DragTool(tools, "brush", 0, -4));
+			football = DragTool(tools, "football", 2, -4, false);
+			Child(football, "football2", typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
+			brush.GetComponent<DragScript>().heartparticle = Prefab("heart");
+			swing = Inactive(Obj("hammerbucket", new Vector3(0, 3, 0), typeof(BoxCollider2D), typeof(Animator), typeof(Level7)));
+			swing.GetComponent<Animator>().enabled = false;
+			var l7 = swing.GetComponent<Level7>();
+			l7.hammer = hammer; l7.buckethammer = swing; l7.brush = brush; l7.heartparticle = Prefab("heart"); l7.bucketList = new List<Sprite> { dented, cracked };
+			var rect = Target("bucketrect", -2, 1, typeof(Level7));
+			rect.GetComponent<Level7>().hammer = hammer; rect.GetComponent<Level7>().buckethammer = swing;
+			box = Obj("emptybox", new Vector3(2, 1, 0), typeof(EdgeCollider2D), typeof(Level7));
+			box.GetComponent<EdgeCollider2D>().isTrigger = true;
+			Child(box, "arrow", typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
+		});
+		Host.Step();
+
+		DragTo(hammer, new Vector2(-2, 1));
+		Assert.False(hammer.activeSelf);
+		Assert.True(swing.activeSelf);
+		Host.Tap(swing);
+		Assert.True(swing.GetComponent<Animator>().enabled);
+		swing.SendMessage("ShowBucketDamage");
+		Assert.Same(dented, bucket.GetComponent<SpriteRenderer>().sprite);
+		Assert.False(swing.GetComponent<Animator>().enabled);
+		Host.Tap(swing); swing.SendMessage("ShowBucketDamage");
+		Assert.Same(cracked, bucket.GetComponent<SpriteRenderer>().sprite);
+		Assert.False(brush.activeSelf);
+		Host.Tap(swing); swing.SendMessage("ShowBucketDamage");
+		Assert.False(bucket.GetComponent<SpriteRenderer>().enabled);
+		Assert.True(brush.activeSelf && hammer.activeSelf && !swing.activeSelf);
+
+		// The brush on the hair fills the bar; a release part way keeps the progress.
+		Host.Step();
+		DragTo(brush, hair.transform.position, 2f);
+		Assert.True(brush.transform.localPosition == new Vector3(1.97f, -1.97f, 0));
+		Assert.False(Unlocked(football));
+		DragTo(brush, hair.transform.position, 3.2f);
+		Assert.True(hair.GetComponent<SpriteRenderer>().color.a <= 0);
+		Assert.Null(brush.GetComponent<DragScript>());
+		Assert.True(Unlocked(football));
+
+		Host.Press(football.transform.position);
+		Assert.True(football.transform.Find("football2").GetComponent<SpriteRenderer>().enabled);
+		Assert.True(box.transform.Find("arrow").GetComponent<SpriteRenderer>().enabled);
+		Host.Move(box.transform.position);
+		Host.Release(box.transform.position);
+		Assert.Null(football.GetComponent<DragScript>());
+		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "toysminigame", 2f));
+
+		GameObject car = GameObject.Find("car");
+		Host.Press(car.transform.position);
+		Assert.Equal(1, car.GetComponent<SpriteRenderer>().sortingOrder);
+		Host.Release(car.transform.position);
+		Assert.Equal(0, car.GetComponent<SpriteRenderer>().sortingOrder);
+	}
+
+	[Fact]
+	public void Level7_back_scene_cotton_then_the_third_bandage_wait_raises_the_levels_from_7_to_8()
+	{
+		GameObject cotton = null, bandich = null, cut = null, scroll = null, clock = null, next = null;
+		var dirt = new List<GameObject>();
+		PlayerPrefs.SetInt("NewFiveLevels", 7);
+		Level7.bandichcount = 2;
+		Scene("toyminigambackscene", () =>
+		{
+			MainCamera();
+			Character("lipssad", "lipshappy");
+			Bar();
+			var tools = Obj("tools");
+			cotton = DragTool(tools, "cotton", -2, -4);
+			bandich = Inactive(DragTool(tools, "bandich", 2, -4));
+			next = Inactive(Obj("next"));
+			var d = cotton.GetComponent<DragScript>();
+			d.heartparticle = Prefab("heart"); d.nexttool = bandich;
+			bandich.GetComponent<DragScript>().heartparticle = d.heartparticle;
+			bandich.GetComponent<DragScript>().nexttool = next;
+			for (int i = 0; i < 3; i++) dirt.Add(Obj("dirt" + i, new Vector3(i * 1.5f - 1.5f, 0, 0), typeof(SpriteRenderer), typeof(BoxCollider2D)));
+			d.dirtList = dirt;
+			scroll = Inactive(Obj("picker view"));
+			clock = Inactive(Obj("level 1_clock", typeof(AudioSource), typeof(Level1ClockScript)));
+			Child(clock, "level 1_clock_niddle", typeof(AudioSource), typeof(Level1ClockScript));
+			clock.GetComponent<Level1ClockScript>().StarParticle = Prefab("star");
+			clock.GetComponent<Level1ClockScript>().bandich = bandich;
+			var picker = Obj("picker", typeof(AudioSource), typeof(ScrollManager)).GetComponent<ScrollManager>();
+			picker.scrollrect = Obj("scroll", typeof(ScrollRect)).GetComponent<ScrollRect>();
+			picker.ScrollViewObj = scroll; picker.ClockObject = clock;
+			OnClick(UiButton("close"), picker.CloseScrollView);
+			cut = Target("bodycut", 0, 2.5f, typeof(Level7), "bandich", "arrow");
+			cut.GetComponent<Level7>().bandigescrollmanager = picker.gameObject;
+			cut.GetComponent<Level7>().bandigescroll = scroll;
+		});
+		Host.Step();
+
+		Host.Press(cotton.transform.position);
+		foreach (var d in dirt) { Host.Move(d.transform.position); Host.Run(1.05f); }
+		Assert.False(GameObject.Find("barbg") != null);
+		Assert.True(bandich.activeSelf);
+		Host.Release(new Vector2(0, 0));
+		Host.Run(0.5f);
+		Assert.True(cotton == null);
+
+		DragTo(bandich, cut.transform.position);
+		Assert.False(bandich.activeSelf);
+		Assert.True(scroll.activeSelf);
+		Assert.Equal(3, Level7.bandichcount);
+		Assert.True(cut.transform.Find("bandich").GetComponent<Animator>().enabled);
+		Host.Click(GameObject.Find("close"));
+		Host.Run(7.3f);
+		Assert.Equal(8, PlayerPrefs.GetInt("NewFiveLevels"));
+		Assert.True(GameObject.Find("character").transform.Find("lipshappy").GetComponent<SpriteRenderer>().enabled);
+		Assert.True(next.activeSelf);
+		Assert.Equal(0, Level7.bandichcount);
+	}
 }
