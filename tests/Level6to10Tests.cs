@@ -291,4 +291,130 @@ public class Level6to10Tests : GameTest
 		Assert.True(next.activeSelf);
 		Assert.Equal(0, Level7.bandichcount);
 	}
+
+	/// <summary>The bandage step of a back scene: a cut, the picker and the clock whose wait hands the bandage back.</summary>
+	static GameObject BandageStep(Type level, GameObject bandich, GameObject face)
+	{
+		var scroll = Inactive(Obj("picker view"));
+		var clock = Inactive(Obj("level 1_clock", typeof(AudioSource), typeof(Level1ClockScript)));
+		Child(clock, "level 1_clock_niddle", typeof(AudioSource), typeof(Level1ClockScript));
+		var c = clock.GetComponent<Level1ClockScript>();
+		c.StarParticle = Prefab("star"); c.bandich = bandich; c.FaceExpressionObject = face;
+		var picker = Obj("picker", typeof(AudioSource), typeof(ScrollManager)).GetComponent<ScrollManager>();
+		picker.scrollrect = Obj("scroll", typeof(ScrollRect)).GetComponent<ScrollRect>();
+		picker.ScrollViewObj = scroll; picker.ClockObject = clock;
+		OnClick(UiButton("close"), picker.CloseScrollView);
+		var cut = Target("bodycut", 0, 2.5f, level, "bandich", "arrow");
+		level.GetField("bandigescrollmanager").SetValue(cut.GetComponent(level), picker.gameObject);
+		level.GetField("bandigescroll").SetValue(cut.GetComponent(level), scroll);
+		return cut;
+	}
+
+	[Fact]
+	public void Level8_bananas_towel_and_glass_then_the_ball_game_and_the_bandage_raise_the_levels_from_8_to_9()
+	{
+		GameObject picker = null, towel = null, glass = null, tray = null;
+		var bananas = new List<GameObject>();
+		var dirt = new List<GameObject>();
+		var obstacles = new List<GameObject>();
+		GameObject ball = null, bandich = null, cut = null, lips = null;
+		Host.Register("Level8minigame", () =>
+		{
+			MainCamera();
+			ball = Obj("ball", new Vector3(-1, 0, 0), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(Animator), typeof(Level8minigame));
+			ball.GetComponent<Animator>().enabled = false;
+			ball.GetComponent<BoxCollider2D>().size = new Vector2(3, 3);
+			var boundary = Obj("ballboundary", new Vector3(0, 0, 20), typeof(BoxCollider2D), typeof(Level8minigame));
+			boundary.GetComponent<BoxCollider2D>().size = new Vector2(6, 6);
+			boundary.GetComponent<BoxCollider2D>().isTrigger = true;
+			for (int i = 0; i < 7; i++)
+			{
+				var o = Obj(i.ToString(), new Vector3(-1, 0, -1), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(Animator), typeof(Level8minigame));
+				o.GetComponent<Level8minigame>().DraggableitmList = new List<GameObject> { o };
+				o.GetComponent<Level8minigame>().ball = ball;
+				obstacles.Add(o);
+			}
+			boundary.GetComponent<Level8minigame>().DraggableitmList = ball.GetComponent<Level8minigame>().DraggableitmList = obstacles;
+			boundary.GetComponent<Level8minigame>().ball = ball;
+		});
+		Host.Register("Level8backscene", () =>
+		{
+			MainCamera();
+			var face = Obj("face", typeof(Level8));
+			lips = face.GetComponent<Level8>().lipshappy = Inactive(Obj("lipshappy"));
+			face.GetComponent<Level8>().lipsnormal = Obj("lipsnormal");
+			bandich = DragTool(Obj("tools"), "bandich", 2, -4);
+			bandich.GetComponent<DragScript>().heartparticle = bandich.GetComponent<DragScript>().heartparticle2 = Prefab("heart");
+			cut = BandageStep(typeof(Level8), bandich, face);
+		});
+		Scene("Level8", () =>
+		{
+			MainCamera();
+			Bar();
+			Obj("banandirtsound", typeof(AudioSource));
+			var tools = Obj("tools");
+			picker = DragTool(tools, "picker", -2, -4);
+			Child(picker, "picker", typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
+			towel = Inactive(DragTool(tools, "towel", 0, -4));
+			glass = Inactive(DragTool(tools, "magnifyingglass", 2, -4));
+			foreach (var t in new[] { picker, towel }) Child(t, "toolcomingsound", typeof(AudioSource));
+			towel.GetComponent<DragScript>().nexttool = glass;
+			towel.GetComponent<DragScript>().heartparticle = Prefab("heart");
+			for (int i = 0; i < 3; i++) bananas.Add(Target("bannanadirt", i * 1.5f - 1.5f, 3, typeof(Level8)));
+			for (int i = 0; i < 3; i++) dirt.Add(Obj("dirt" + i, new Vector3(i * 1.5f - 1.5f, 0, 0), typeof(SpriteRenderer), typeof(BoxCollider2D)));
+			towel.GetComponent<DragScript>().dirtList = dirt;
+			tray = Target("tray", -5, 1, typeof(Level8), "dirt");
+			tray.GetComponent<Level8>().particle = Prefab("particle");
+			tray.GetComponent<Level8>().nexttool = towel;
+			Target("ballminigamerect", 3, -1.5f, typeof(Level8));
+		});
+		Host.Step();
+
+		foreach (var b in bananas)
+		{
+			DragTo(picker, b.transform.position);
+			Assert.True(picker.transform.Find("picker").GetComponent<SpriteRenderer>().enabled);
+			Host.Run(0.6f);
+			DragTo(picker, new Vector2(-2, 1));
+		}
+		Assert.All(bananas, b => Assert.True(b == null));
+		Assert.Null(picker.GetComponent<DragScript>());
+		Host.Run(1.1f);
+		Assert.True(towel.activeSelf);
+
+		Host.Step();
+		Host.Press(towel.transform.position);
+		foreach (var d in dirt) { Host.Move(d.transform.position); Host.Run(1.05f); }
+		Assert.True(glass.activeSelf);
+		Assert.Null(towel.GetComponent<DragScript>());
+		Host.Release(Vector2.zero);
+
+		Host.Step();
+		DragTo(glass, new Vector2(3, -1.5f));
+		Assert.Equal("Level8minigame", Application.loadedLevelName);
+
+		// Each obstacle is moved off the ball, then out of the play area; seven of each free the ball.
+		Host.Step();
+		for (int i = 0; i < 7; i++) { Host.Press(new Vector2(-1, 0)); Host.Move(new Vector2(2, 2)); Host.Release(new Vector2(2, 2)); }
+		Assert.True(ball.GetComponent<BoxCollider2D>().isTrigger);
+		Assert.False(ball.GetComponent<Animator>().enabled);
+		for (int i = 0; i < 7; i++) { Host.Press(new Vector2(2, 2)); Host.Move(new Vector2(6, 6)); Host.Release(new Vector2(6, 6)); }
+		Assert.All(obstacles, o => Assert.Equal(Color.gray, o.GetComponent<SpriteRenderer>().color));
+		Assert.True(ball.GetComponent<Animator>().enabled);
+		Host.Tap(ball);
+		Assert.Equal("Level8backscene", Application.loadedLevelName);
+
+		PlayerPrefs.SetInt("NewFiveLevels", 8);
+		Level8.bandichcount = 2;
+		Host.Step();
+		DragTo(bandich, cut.transform.position);
+		Assert.Equal(3, Level8.bandichcount);
+		Host.Click(GameObject.Find("close"));
+		Host.Run(7.3f);
+		Assert.True(lips.activeSelf);
+		Assert.Equal(8, PlayerPrefs.GetInt("NewFiveLevels"));
+		Host.Run(3f);
+		Assert.Equal(9, PlayerPrefs.GetInt("NewFiveLevels"));
+		Assert.Equal(0, Level8.bandichcount);
+	}
 }
