@@ -417,4 +417,144 @@ public class Level6to10Tests : GameTest
 		Assert.Equal(9, PlayerPrefs.GetInt("NewFiveLevels"));
 		Assert.Equal(0, Level8.bandichcount);
 	}
+
+	static Level9 L9(GameObject go) => go.GetComponent<Level9>();
+
+	[Fact]
+	public void Level9_dirt_brushing_tissue_xray_teeth_and_new_teeth_each_bring_the_next_tool()
+	{
+		GameObject tools = null, picker = null, brush = null, box = null, tissue = null, xray = null, remover = null, game = null, grid = null, teeth = null, tray = null;
+		var dirt = new List<GameObject>(); var patches = new List<GameObject>(); var creams = new List<GameObject>(); var slots = new List<GameObject>(); var pulls = new List<GameObject>();
+		Scene("Level9", () =>
+		{
+			MainCamera();
+			var character = Character();
+			var broken = Child(Child(character, "brokentooth"), "broken teeth", typeof(BoxCollider2D), typeof(Level9));
+			broken.transform.position = new Vector3(0, 4, 0);
+			broken.GetComponent<BoxCollider2D>().isTrigger = true;
+			Child(broken.transform.parent.gameObject, "broken teeth_repaired", typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
+			broken.AddComponent<SpriteRenderer>();
+			Bar();
+			Obj("teethselectsound", typeof(AudioSource));
+			var fx = Prefab("fx");
+			tools = Obj("tools");
+			picker = DragTool(tools, "picker", -2, -4);
+			Child(picker, "pickercollider", typeof(BoxCollider2D)).transform.localPosition = new Vector3(0, 0, 1);
+			var held = Child(picker, "picker", typeof(SpriteRenderer), typeof(AudioSource));
+			held.GetComponent<SpriteRenderer>().enabled = false;
+			brush = DragTool(tools, "brush", -1, -4, false);
+			var bristles = Child(Child(brush, "brush1", typeof(SpriteRenderer)), "brushcollider", typeof(BoxCollider2D));
+			bristles.GetComponent<BoxCollider2D>().size = new Vector2(4, 1);
+			bristles.transform.localPosition = new Vector3(0, 0, 1);
+			box = Child(tools, "tissue box_filled", typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Animator), typeof(Level9));
+			box.transform.localPosition = new Vector3(0, -4, 0);
+			box.GetComponent<BoxCollider2D>().enabled = false;
+			Child(box, "tissueboxempty", typeof(SpriteRenderer));
+			tissue = DragTool(tools, "tissue", 1, -4, false);
+			tissue.GetComponent<SpriteRenderer>().enabled = false;
+			xray = Inactive(DragTool(tools, "xray", 2, -4));
+			remover = DragTool(tools, "teeth remover_panel", 3, -4, false);
+			tissue.GetComponent<DragScript>().nexttool = xray;
+			tissue.GetComponent<DragScript>().heartparticle = tissue.GetComponent<DragScript>().heartparticle2 = fx;
+			for (int i = 0; i < 3; i++)
+			{
+				var d = Target("dirt", i * 1.5f - 1.5f, 1, typeof(Level9));
+				L9(d).picker = held;
+				dirt.Add(d);
+				var b = Target("brushteethdirt", i * 1.2f - 1.2f, 2.5f, typeof(Level9));
+				L9(b).bubblesparticle = Obj("bubbles"); L9(b).particle = fx; L9(b).nexttool = box;
+				patches.Add(b);
+			}
+			tray = Obj("fruite_tray", new Vector3(-4.88f, 2.6f, 0));
+			var trayDirt = Target("traydirt", 0, 0, typeof(Level9));
+			trayDirt.transform.parent = tray.transform;
+			trayDirt.transform.localPosition = Vector3.zero;
+			L9(trayDirt).picker = held; L9(trayDirt).nexttool = brush;
+			foreach (string n in new[] { "tissue_cream_a", "tissue_cream_b" }) creams.Add(Target(n, creams.Count * 2 - 1, -1.5f, typeof(Level9)));
+			tissue.GetComponent<DragScript>().dirtList = creams;
+			game = Inactive(Obj("xrayminigame", new Vector3(-6.5f, 0, 0)));
+			L9(broken).xrayminigame = game; L9(broken).tools = tools;
+			for (int i = 1; i <= 8; i++)
+			{
+				var tooth = DragTool(game, "tooth " + i, i - 4.5f, -3);
+				Child(tooth, i.ToString(), typeof(BoxCollider2D)).transform.localPosition = new Vector3(0, 0, 1);
+				var slot = Target(i.ToString(), i - 4.5f, 2, typeof(Level9));
+				slot.transform.parent = game.transform;
+				L9(slot).particle = fx; L9(slot).tools = tools; L9(slot).nexttool = remover;
+				slots.Add(slot);
+			}
+			teeth = Inactive(Obj("new tooth", typeof(SpriteRenderer)));
+			grid = Inactive(Obj("grid"));
+			var buttons = Child(grid, "buttons");
+			var plasCollider = Inactive(Obj("pulls"));
+			tray = Obj("plas tray", typeof(SpriteRenderer));
+			var black = Target("blackteeth", 0, -1, typeof(Level9), "arrow", "hand", "plas");
+			L9(black).plascollider = plasCollider;
+			for (int i = 1; i <= 3; i++)
+			{
+				var p = Child(plasCollider, "p" + i, typeof(BoxCollider2D), typeof(AudioSource), typeof(Level9));
+				p.transform.position = new Vector3(i * 1.5f - 3, 3.5f, 0);
+				L9(p).blackteeth = Obj("black tooth " + i); L9(p).grid = grid;
+				pulls.Add(p);
+			}
+			string[] kinds = { "new teeth_upper_pointy", "new teeth_upper_gold", "new teeth_upper_silver", "new teeth_upper_normal" };
+			for (int i = 0; i < 4; i++)
+			{
+				var k = Child(buttons, kinds[i], typeof(BoxCollider2D), typeof(Level9));
+				k.transform.position = new Vector3(i * 1.5f - 2.25f, 0, -2);
+				L9(k).NewTeethList = new List<Sprite> { new Sprite("pointy"), new Sprite("gold"), new Sprite("silver"), new Sprite("normal") };
+				L9(k).teeth = teeth; L9(k).plastray = tray; L9(k).nexttool = Obj("last tool", typeof(BoxCollider2D), typeof(Animator));
+			}
+		});
+		Host.Step();
+
+		foreach (var d in dirt)
+		{
+			DragTo(picker, d.transform.position);
+			Host.Run(1f);
+			DragTo(picker, new Vector2(-2, 2.6f));
+		}
+		Assert.Null(picker.GetComponent<DragScript>());
+		Assert.True(Unlocked(brush));
+
+		Host.Press(brush.transform.position);
+		for (int i = 0; i < 20; i++) { Host.Move(new Vector2(0, 2.5f)); Host.Move(new Vector2(0, 0)); }
+		Host.Release(Vector2.zero);
+		Assert.All(patches, p => Assert.False(p.GetComponent<BoxCollider2D>().enabled));
+		Assert.Null(brush.GetComponent<DragScript>());
+		Assert.True(Unlocked(box));
+
+		Host.Tap(box.transform.position);
+		Assert.True(tissue.GetComponent<SpriteRenderer>().enabled);
+		DragTo(tissue, creams[0].transform.position, 1.05f);
+		Assert.False(xray.activeSelf);
+		Assert.True(box.GetComponent<BoxCollider2D>().enabled);
+		Host.Tap(box.transform.position);
+		DragTo(tissue, creams[1].transform.position, 1.05f);
+		Assert.True(xray.activeSelf);
+		Assert.Equal(Color.gray, box.GetComponent<SpriteRenderer>().color);
+
+		Host.Step();
+		DragTo(xray, new Vector2(0, 4));
+		Assert.True(game.activeSelf && !tools.activeSelf);
+		Host.Run(1.5f);
+		for (int i = 0; i < 8; i++) DragTo(game.transform.Find("tooth " + (i + 1)).gameObject, slots[i].transform.position);
+		Host.Run(2.1f);
+		Assert.True(tools.activeSelf && !game.activeSelf);
+		Assert.True(GameObject.Find("broken teeth_repaired").GetComponent<SpriteRenderer>().enabled);
+		Assert.True(Unlocked(remover));
+
+		DragTo(remover, new Vector2(0, -1));
+		foreach (var p in pulls)
+		{
+			Host.Tap(p.transform.position);
+			Host.Run(1.05f);
+			Assert.True(grid.activeSelf);
+			Host.Tap(new Vector2(-0.75f, 0));
+			Assert.False(grid.activeSelf);
+			Assert.Equal("gold", teeth.GetComponent<SpriteRenderer>().sprite.name);
+		}
+		Assert.Equal(Color.gray, tray.GetComponent<SpriteRenderer>().color);
+		Assert.True(GameObject.Find("last tool").GetComponent<BoxCollider2D>().enabled);
+	}
 }
