@@ -557,4 +557,152 @@ public class Level6to10Tests : GameTest
 		Assert.Equal(Color.gray, tray.GetComponent<SpriteRenderer>().color);
 		Assert.True(GameObject.Find("last tool").GetComponent<BoxCollider2D>().enabled);
 	}
+
+	static Level10 L10(string name, float x, float y, params string[] children)
+	{
+		var t = Target(name, x, y, typeof(Level10), children).GetComponent<Level10>();
+		t.glassesList = new List<Sprite>();
+		return t;
+	}
+
+	[Fact]
+	public void Level10_towel_saw_thorns_books_then_the_matching_game_and_the_glasses_ask_for_a_rating()
+	{
+		GameObject scene = null, towel = null, saw = null, plucker = null, books = null, glassesTool = null, glasses = null, grid = null, close = null;
+		var thorns = new List<GameObject>();
+		var saws = new List<Level10>();
+		var pieces = new List<GameObject>();
+		Host.Register("level10minigame", () =>
+		{
+			MainCamera();
+			foreach (string n in new[] { "a", "b", "c", "d", "e" })
+			{
+				var piece = DragTool(Obj("tools " + n), n, pieces.Count * 1.2f - 2.4f, -3);
+				Child(piece, n, typeof(SpriteRenderer));
+				Target(n, pieces.Count * 1.2f - 2.4f, 2, typeof(Level10minigame));
+				pieces.Add(piece);
+			}
+		});
+		Host.Register("Level10", () =>
+		{
+			MainCamera();
+			scene = Obj("scene", typeof(Level10));
+			scene.GetComponent<Level10>().glassesList = new List<Sprite>();
+			void Add(params GameObject[] all) { foreach (var o in all) o.transform.parent = scene.transform; }
+			Add(Character(), Bar(), Obj("woodcutsound", typeof(AudioSource)));
+			var tools = Child(scene, "tools");
+			towel = DragTool(tools, "towel", -3, -4);
+			saw = DragTool(tools, "panel_saw", -1.5f, -4, false);
+			plucker = DragTool(tools, "panel_plucker", 0, -4, false);
+			var tip = Child(plucker, "panel_pluckercollider", typeof(BoxCollider2D));
+			tip.transform.localPosition = new Vector3(0, 0.8f, 0);
+			tip.GetComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
+			Child(plucker, "picker", typeof(SpriteRenderer), typeof(AudioSource)).GetComponent<SpriteRenderer>().enabled = false;
+			books = DragTool(tools, "books", 1.5f, -4, false);
+			glassesTool = DragTool(tools, "panel_glasses", 3, -4, false);
+			towel.GetComponent<DragScript>().nexttool = saw;
+			plucker.GetComponent<DragScript>().nexttool = books;
+			towel.GetComponent<DragScript>().heartparticle = Prefab("heart");
+			var spot = Obj("dirt", new Vector3(0, 1, 0), typeof(SpriteRenderer), typeof(BoxCollider2D));
+			towel.GetComponent<DragScript>().dirtList = new List<GameObject> { spot };
+			GameObject next = null;
+			for (int i = 3; i >= 1; i--)
+			{
+				var cut = L10("tool_sawcollider" + i, i * 1.5f - 3, 2, "arrow");
+				if (i > 1) cut.gameObject.SetActive(false);
+				var s = L10("tool_saw" + i, i * 1.5f - 3, 3.5f, "arrow");
+				s.GetComponent<BoxCollider2D>().isTrigger = false;
+				s.gameObject.AddComponent<MoveHandForever>().enabled = false;
+				s.gameObject.SetActive(false);
+				s.toolsaw = saw; s.collider = next; s.wood = Obj("wood", typeof(Animator)); s.wood2 = Obj("wood2", typeof(Animator)); s.nexttool = plucker;
+				cut.saw = s.gameObject;
+				saws.Insert(0, s);
+				next = cut.gameObject;
+				Add(cut.gameObject, s.gameObject, s.wood, s.wood2);
+			}
+			for (int i = 0; i < 4; i++) thorns.Add(L10("thorn", i * 1.2f - 1.8f, 0.5f).gameObject);
+			var tray = Obj("fruite_tray", new Vector3(-4.88f, -3.73f, 0));
+			var kanta = L10("kanta", 0, 0);
+			kanta.transform.parent = tray.transform;
+			kanta.transform.localPosition = Vector3.zero;
+			var bag = L10("bag_open", 2.5f, -1.5f, "arrow");
+			bag.booksinbag = Inactive(Obj("books in bag"));
+			bag.nexttool = glassesTool;
+			glasses = Obj("face glasses", typeof(SpriteRenderer));
+			grid = Inactive(Obj("glasses grid"));
+			var frame = L10("glasses", -2.5f, -1.5f, "arrow");
+			frame.glassesgrid = grid;
+			var closer = L10("btnclose", 0, -2.5f);
+			close = closer.gameObject;
+			close.transform.parent = grid.transform;
+			closer.currenttool = glassesTool; closer.heartparticle = Prefab("heart"); closer.RateUsDiaglogue = Prefab("rate us");
+			closer.lipshappy = Obj("lipshappy", typeof(SpriteRenderer)); closer.lipnormal = Obj("lipnormal", typeof(SpriteRenderer));
+			closer.lipshappy.GetComponent<SpriteRenderer>().enabled = false;
+			for (int i = 1; i <= 2; i++)
+			{
+				var b = L10(i.ToString(), i * 2 - 3, 4.5f);
+				b.transform.parent = grid.transform;
+				b.glassesList = new List<Sprite> { new Sprite("round"), new Sprite("star") }; b.glasses = glasses; b.heartparticle = closer.heartparticle; b.closebtn = close;
+			}
+			close.SetActive(false);
+			Add(spot, tray, bag.gameObject, glasses, grid, frame.gameObject, closer.lipshappy, closer.lipnormal);
+			foreach (var t in thorns) Add(t);
+		});
+		Host.Load("Level10");
+		Host.Step();
+
+		DragTo(towel, new Vector2(0, 1), 4.1f);
+		Assert.Null(towel.GetComponent<DragScript>());
+		Assert.True(Unlocked(saw));
+
+		// Three saw cuts: each one re-arms the saw and the next cut; the third unlocks the plucker.
+		for (int i = 0; i < 3; i++)
+		{
+			DragTo(saw, new Vector2(i * 1.5f - 1.5f, 2));
+			Assert.True(saws[i].gameObject.activeSelf);
+			Host.Tap(saws[i].transform.position);
+			Assert.True(saws[i].GetComponent<MoveHandForever>().enabled);
+			Host.Run(5.1f);
+			Assert.True(saws[i] == null);
+		}
+		Assert.Equal(Color.gray, saw.GetComponent<SpriteRenderer>().color);
+		Assert.True(Unlocked(plucker));
+
+		foreach (var t in thorns)
+		{
+			DragTo(plucker, t.transform.position - new Vector3(0, 0.8f, 0));
+			Host.Run(0.6f);
+			DragTo(plucker, new Vector2(-2, -4.53f));
+		}
+		Assert.Equal(0, Level10.kantacount);
+		Assert.Null(plucker.GetComponent<DragScript>());
+		Assert.True(Unlocked(books));
+
+		// The builder runs again on the return; the copy it makes gives way to the kept objects.
+		var kept = (scene, glassesTool, grid, glasses, close);
+		DragTo(books, new Vector2(2.5f, -1.5f));
+		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "level10minigame", 3f));
+		Host.Step();
+		Assert.False(scene.activeSelf);
+		foreach (var p in pieces) DragTo(p, p.transform.position + new Vector3(0, 5, 0));
+		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "Level10", 4f));
+		Host.Step();
+		Assert.True(scene == null);
+		(scene, glassesTool, grid, glasses, close) = kept;
+		Assert.True(scene.activeSelf);
+		Assert.Single(GameObject.FindGameObjectsWithTag("Untagged"), o => o.name == "scene");
+		Assert.True(Unlocked(glassesTool));
+
+		DragTo(glassesTool, new Vector2(-2.5f, -1.5f));
+		Assert.True(grid.activeSelf);
+		Host.Run(0.5f);
+		Host.Tap(new Vector2(1, 4.5f));
+		Assert.Equal("star", glasses.GetComponent<SpriteRenderer>().sprite.name);
+		Assert.True(close.activeSelf);
+		Host.Tap(close.transform.position);
+		Assert.False(grid.activeSelf);
+		Assert.Equal(Color.gray, glassesTool.GetComponent<SpriteRenderer>().color);
+		Host.Run(2.6f);
+		Assert.NotNull(GameObject.Find("rate us(Clone)"));
+	}
 }
