@@ -418,4 +418,34 @@ public class Level2to5Tests : GameTest
 		Host.Run(0.5f);
 		Assert.True(welder.transform.position == new Vector3(-1.77f, 2.8f, 0));
 	}
+
+	[Fact]
+	public void Level5_spoon_emptied_on_the_kid_brings_the_tray_and_a_sound_plays_while_touched()
+	{
+		GameObject spoon = null, holder = null, tray = null, mouth = null, kid = null;
+		Scene("Level5", () =>
+		{
+			MainCamera();
+			holder = Obj("spoon holder", typeof(CCMoveTo));
+			holder.GetComponent<CCMoveTo>().enabled = false;
+			spoon = Tool("spoon-filled", new Vector3(1.76f, -1.8f, 0), typeof(BoxCollider2D), typeof(AudioSource), typeof(AudioSource), typeof(SpoonL5));
+			spoon.transform.parent = holder.transform;
+			var s = spoon.GetComponent<SpoonL5>();
+			s.tray = tray = Inactive(Obj("tray")); s.mOpen = mouth = Inactive(Obj("mouth open"));
+			kid = Obj("kid", new Vector3(0, 2, 0), typeof(BoxCollider2D), typeof(AudioSource), typeof(SoundScript));
+		});
+		Host.Step();
+		Host.Press(spoon.transform.position);
+		Host.Move(new Vector2(1, 2));
+		Host.Step();
+		Assert.True(mouth.activeSelf);
+		Assert.True(kid.GetComponent<AudioSource>().isPlaying);
+		Host.Run(2.1f);
+		Assert.True(Alpha(spoon) <= 0);
+		Host.Release(new Vector2(1, 2));
+		Host.Run(0.6f);
+		Assert.True(tray.activeSelf);
+		Assert.True(holder.GetComponent<CCMoveTo>().enabled);
+		Assert.False(kid.GetComponent<AudioSource>().isPlaying);
+	}
 }
