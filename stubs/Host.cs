@@ -78,7 +78,7 @@ namespace UnityPlayer
 			foreach (var d in Engine.pendingDestroys.ToArray())
 				if (!d.timed || d.due <= Time.time) { Engine.pendingDestroys.Remove(d); Engine.DestroyNow(d.obj); }
 			Input.down.Clear();
-			Input.mouseDown = Input.mouseUp = false;
+			Input.mouseDown = false;
 			if (Application.pendingLevel != null) { string level = Application.pendingLevel; Application.pendingLevel = null; Load(level); }
 		}
 
@@ -197,7 +197,6 @@ namespace UnityPlayer
 		{
 			PointAt(world);
 			Input.mouseHeld = false;
-			Input.mouseUp = true;
 			releasePending = true;
 			Step();
 		}
@@ -236,7 +235,7 @@ namespace UnityPlayer
 			Engine.objects.Clear(); Engine.invokes.Clear(); Engine.coroutines.Clear(); Engine.pendingDestroys.Clear();
 			buildList.Clear(); touching.Clear(); pressed = null; pressPending = releasePending = false;
 			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1;
-			Input.held.Clear(); Input.down.Clear(); Input.mouseHeld = Input.mouseDown = Input.mouseUp = false; Input.mousePosition = Vector3.zero;
+			Input.held.Clear(); Input.down.Clear(); Input.mouseHeld = Input.mouseDown = false; Input.mousePosition = Vector3.zero;
 			Application.loadedLevelName = ""; Application.pendingLevel = null; Application.lastOpenedURL = null;
 			Application.platform = RuntimePlatform.Android;
 			AudioListener.volume = 1;

@@ -40,18 +40,11 @@ public class MobileNativeMessage
 {
 	public static MobileNativeMessage last { get; internal set; }
 	public string title, message;
-	public event Action OnComplete;
 
 	public MobileNativeMessage(string title, string message)
 	{
 		this.title = title; this.message = message;
 		last = this;
 		UnityEngine.Debug.Log("Message: " + title + ": " + message);
-	}
-
-	public void Close()
-	{
-		if (last == this) last = null;
-		OnComplete?.Invoke();
 	}
 }

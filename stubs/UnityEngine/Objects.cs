@@ -239,7 +239,6 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, due = Time.time + time, rate = repeatRate });
 		public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.owner == (object)this);
 		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.owner == (object)this && i.method == methodName);
-		public bool IsInvoking(string methodName) => Engine.invokes.Exists(i => i.owner == (object)this && i.method == methodName);
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
@@ -459,7 +458,8 @@ namespace UnityEngine
 		static object Remap(object v, Dictionary<Object, Object> map)
 		{
 			if (v is Object o && map.TryGetValue(o, out Object n)) return n;
-			if (v is IList list && !(v is Array && !(v.GetType().GetElementType().IsSubclassOf(typeof(Object)) || v.GetType().GetElementType() == typeof(Object))))
+			// Serialized lists and arrays are copied, their entries pointed at the copies too.
+			if (v is IList list && (!(v is Array) || typeof(Object).IsAssignableFrom(v.GetType().GetElementType())))
 			{
 				IList copy = v is Array arr ? (IList)Array.CreateInstance(arr.GetType().GetElementType(), arr.Length) : (IList)Activator.CreateInstance(v.GetType());
 				for (int i = 0; i < list.Count; i++)

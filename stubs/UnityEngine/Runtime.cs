@@ -13,18 +13,16 @@ namespace UnityEngine
 		public static float timeScale { get; set; } = 1f;
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, Backspace, Mouse0 }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{
 		public static Vector3 mousePosition { get; internal set; }
 		internal static HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
-		internal static bool mouseHeld, mouseDown, mouseUp;
+		internal static bool mouseHeld, mouseDown;
 		public static bool GetKey(KeyCode key) => held.Contains(key);
 		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
 		public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
-		public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
-		public static bool GetMouseButtonUp(int button) => button == 0 && mouseUp;
 	}
 
 	public static class Screen
@@ -61,7 +59,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum RuntimePlatform { WindowsEditor, OSXEditor, LinuxPlayer, Android, IPhonePlayer }
+	public enum RuntimePlatform { WindowsEditor, Android, IPhonePlayer }
 
 	public static class Application
 	{
@@ -77,7 +75,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) => Console.WriteLine(message);
-		public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
 		public static void LogError(object message) => Console.WriteLine("Error: " + message);
 	}
 
@@ -110,7 +107,6 @@ namespace UnityEngine
 		public static string GetString(string key) => GetString(key, "");
 		public static string GetString(string key, string defaultValue) => Values.TryGetValue(key, out string v) ? v : defaultValue;
 		public static void SetString(string key, string value) => Values[key] = value;
-		public static bool HasKey(string key) => Values.ContainsKey(key);
 		public static void DeleteAll() => Values.Clear();
 		public static void Save()
 		{

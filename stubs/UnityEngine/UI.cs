@@ -10,7 +10,6 @@ namespace UnityEngine.Events
 	{
 		List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) => listeners.Add(call);
-		public void RemoveAllListeners() => listeners.Clear();
 		public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
 	}
 }
