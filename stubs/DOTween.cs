@@ -130,10 +130,8 @@ namespace DG.Tweening
 
 	public static class ShortcutExtensions
 	{
-		static Tweener Move(Transform t, DOSetter<Vector3> set, Vector3 end, float duration) =>
-			DOTween.Add(new Tweener(() => t.position, set, end, duration), t);
-
-		public static Tweener DOMove(this Transform t, Vector3 endValue, float duration) => Move(t, v => t.position = v, endValue, duration);
+		public static Tweener DOMove(this Transform t, Vector3 endValue, float duration) =>
+			DOTween.Add(new Tweener(() => t.position, v => t.position = v, endValue, duration), t);
 		public static Tweener DOMoveX(this Transform t, float endValue, float duration) =>
 			DOTween.Add(new Tweener(() => new Vector3(t.position.x, 0, 0), v => t.position = new Vector3(v.x, t.position.y, t.position.z), new Vector3(endValue, 0, 0), duration), t);
 		public static Tweener DOMoveY(this Transform t, float endValue, float duration) =>

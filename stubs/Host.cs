@@ -24,8 +24,6 @@ namespace UnityPlayer
 		static GameObject pressed;
 		static bool pressPending, releasePending;
 
-		public static int Frame { get; private set; }
-
 		/// <summary>Adds a scene to the build list.</summary>
 		public static void Register(string name, Action build)
 		{
@@ -52,7 +50,6 @@ namespace UnityPlayer
 		/// <summary>One frame: Start, FixedUpdate, physics and triggers, the pointer, Update, Invoke, coroutines, destroys, a scene load.</summary>
 		public static void Step(float dt = Engine.FixedStep)
 		{
-			Frame++;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour mb in Behaviours())
@@ -165,7 +162,7 @@ namespace UnityPlayer
 		}
 
 		/// <summary>The object whose enabled collider lies under the point, nearest the camera.</summary>
-		public static GameObject HitAt(Vector2 point)
+		static GameObject HitAt(Vector2 point)
 		{
 			Collider2D best = null;
 			foreach (GameObject go in Engine.objects)
@@ -201,14 +198,6 @@ namespace UnityPlayer
 			Step();
 		}
 
-		/// <summary>Press, drag in a few frames to the target, release there.</summary>
-		public static void Drag(Vector2 from, Vector2 to, int frames = 5)
-		{
-			Press(from);
-			for (int i = 1; i <= frames; i++) Move(Vector2.Lerp(from, to, (float)i / frames));
-			Release(to);
-		}
-
 		/// <summary>Taps (press and release) at a world point.</summary>
 		public static void Tap(Vector2 world) { Press(world); Release(world); }
 
@@ -216,7 +205,6 @@ namespace UnityPlayer
 		public static void Tap(GameObject go) => Tap(go.transform.position);
 
 		public static void KeyDown(KeyCode key) { Input.held.Add(key); Input.down.Add(key); Step(); }
-		public static void KeyUp(KeyCode key) { Input.held.Remove(key); Step(); }
 
 		/// <summary>A UI button click: selects the button and invokes its onClick when it is active and enabled.</summary>
 		public static bool Click(GameObject go)
@@ -243,7 +231,6 @@ namespace UnityPlayer
 			PlayerPrefs.Reload();
 			Soomla.Store.SoomlaStore.Reset(); ChartboostSDK.Chartboost.Reset(); MobileNativeDialog.Reset();
 			AppLovin.Reset(); FlurryAnalyticsManager.Reset(); MNP.HidePreloader();
-			Frame = 0;
 		}
 	}
 }

@@ -109,13 +109,4 @@ public abstract class GameTest : IDisposable
 		Host.Register(name, build);
 		Host.Load(name);
 	}
-
-	protected static void SetStatic(Type type, string field, object value) =>
-		type.GetField(field, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(null, value);
-
-	protected static T GetStatic<T>(Type type, string field) =>
-		(T)type.GetField(field, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
-
-	protected static void Set(object target, string field, object value) =>
-		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
 }
