@@ -14,11 +14,7 @@ public class GameControllerScript : MonoBehaviour
 	private float maxWidth;
 	public Camera cam;
 	public GameObject ball;
-	/// <summary>
-	/// Static, so the value is shared by every instance and persists across scene loads until
-	/// something sets it again.
-	/// </summary>
-	public static float timeLeft;
+	public float timeLeft;
 	public Text timerText;
 	public GameObject gameoverText;
 	public GameObject restartButton;

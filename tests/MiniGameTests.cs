@@ -26,13 +26,12 @@ public class MiniGameTests : GameTest
 			hat.GetComponent<Rigidbody2D>().isKinematic = true;
 			hat.GetComponent<HatController>().enabled = false;
 			var gc = Obj("controller", typeof(GameControllerScript)).GetComponent<GameControllerScript>();
-			gc.ball = ball; gc.timerText = timer = new GameObject("timer", typeof(Text)).GetComponent<Text>();
+			gc.timeLeft = 6; gc.ball = ball; gc.timerText = timer = new GameObject("timer", typeof(Text)).GetComponent<Text>();
 			gc.gameoverText = over = Inactive(Obj("game over")); gc.restartButton = restart = Inactive(Obj("restart"));
 			gc.splashScreen = splash = Obj("splash");
 			gc.startButton = start = UiButton("start");
 			OnClick(start, gc.StartGame);
 		});
-		GameControllerScript.timeLeft = 6;
 		Host.Step();
 		Assert.Equal("TimeLeft\n6", timer.text);
 
