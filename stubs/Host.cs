@@ -47,15 +47,18 @@ namespace UnityPlayer
 			Engine.WakeAll();
 		}
 
-		/// <summary>One frame: Start, FixedUpdate, physics and triggers, the pointer, Update, Invoke, coroutines, destroys, a scene load.</summary>
+		/// <summary>One frame: Start, FixedUpdate, physics and triggers (neither while Time.timeScale is 0), the pointer, Update, Invoke, coroutines, destroys, a scene load.</summary>
 		public static void Step(float dt = Engine.FixedStep)
 		{
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour mb in Behaviours())
 				if (!mb.started) { mb.started = true; Engine.Call(mb, "Start", null); }
-			foreach (MonoBehaviour mb in Behaviours()) Engine.Call(mb, "FixedUpdate", null);
-			Physics(Time.deltaTime);
+			if (Time.timeScale != 0)
+			{
+				foreach (MonoBehaviour mb in Behaviours()) Engine.Call(mb, "FixedUpdate", null);
+				Physics(Time.deltaTime);
+			}
 			Pointer();
 			foreach (MonoBehaviour mb in Behaviours()) if (mb.started) Engine.Call(mb, "Update", null);
 			foreach (var inv in Engine.invokes.ToArray())

@@ -60,7 +60,7 @@ public class MiniGameTests : GameTest
 	GameObject basket, gameOver, reset, quit, pauseBg;
 	GameControllerScript2 controller;
 
-	void BasketGame(float time)
+	void BasketGame(float time, System.Action more = null)
 	{
 		Scene("Fruits", () =>
 		{
@@ -80,6 +80,7 @@ public class MiniGameTests : GameTest
 			b.PlusText = b.minusText = b.score = b.score100 = b.dtext = fx;
 			b.Brown = b.Brown1 = b.Brown2 = b.red = b.red1 = b.red2 = b.green = b.green1 = b.green2 = fx;
 			b.scoreP = new GameObject("score", typeof(Text)).GetComponent<Text>();
+			more?.Invoke();
 		});
 		Host.Move(Vector2.zero);
 	}
@@ -237,10 +238,11 @@ public class MiniGameTests : GameTest
 	[Fact]
 	public void Pause_buttons_show_their_dialog_and_freeze_time()
 	{
-		GameObject dialog = null, bg = null, button = null, game = null, plain = null;
-		Scene("Fruits", () =>
+		GameObject dialog = null, bg = null, button = null, game = null, plain = null, hat = null;
+		BasketGame(30, () =>
 		{
-			MainCamera();
+			hat = Obj("HatSprite", typeof(SpriteRenderer), typeof(Rigidbody2D), typeof(HatController));
+			hat.GetComponent<Rigidbody2D>().isKinematic = true;
 			dialog = Inactive(Obj("dialog")); bg = Inactive(Obj("bg"));
 			button = UiButton("pause", typeof(PauseButtonScipt));
 			button.GetComponent<PauseButtonScipt>().dialouge = dialog; button.GetComponent<PauseButtonScipt>().bg = bg;
@@ -259,6 +261,18 @@ public class MiniGameTests : GameTest
 		Host.Run(1f);
 		Assert.Equal(t, Time.time);
 
+		// Paused, the hat stays put and an item under the basket scores nothing; resumed, both work again.
+		Host.Move(new Vector2(2, 0));
+		var apple = Obj("Apple", new Vector3(2, -2.8f, 0), typeof(BoxCollider2D), typeof(Rigidbody2D));
+		apple.tag = "Apple";
+		Host.Run(0.5f);
+		Assert.Equal(0f, hat.transform.position.x);
+		Assert.Equal(0, basket.GetComponent<BasketMoveScript>().count);
+		Time.timeScale = 1;
+		Host.Step();
+		Assert.Equal(2f, hat.transform.position.x, 3);
+		Assert.Equal(40, basket.GetComponent<BasketMoveScript>().count);
+
 		foreach (GameObject b in new[] { game, plain })
 		{
 			Time.timeScale = 1; dialog.SetActive(false); bg.SetActive(false);
@@ -267,7 +281,8 @@ public class MiniGameTests : GameTest
 			Assert.True(bg.activeSelf);
 		}
 
-		// Escape shows the panel but leaves time running.
+		// Escape shows the panel but leaves time running (the basket's own Escape pause is taken away).
+		basket.SetActive(false);
 		Time.timeScale = 1; dialog.SetActive(false); bg.SetActive(false);
 		Host.KeyDown(KeyCode.Escape);
 		Assert.True(dialog.activeSelf && bg.activeSelf);
