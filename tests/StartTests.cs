@@ -25,15 +25,21 @@ public class StartTests : GameTest
 		GameObject button = null;
 		Scene("Main", () => { MainCamera(); button = Obj("playbtn1", typeof(BoxCollider2D), typeof(MenuScene)); });
 
-		float min = 1, max = 0;
+		float min = 1, max = 0, last = 1;
+		int growing = 0;
 		for (int i = 0; i < 100; i++)
 		{
 			Host.Step();
-			min = Mathf.Min(min, button.transform.localScale.x);
-			max = Mathf.Max(max, button.transform.localScale.x);
+			float scale = button.transform.localScale.x;
+			min = Mathf.Min(min, scale);
+			max = Mathf.Max(max, scale);
+			// From the second cycle on, the button still grows back over several frames, not in one.
+			if (i >= 50 && scale > last && scale < 0.95f) growing++;
+			last = scale;
 		}
 		Assert.Equal(0.75f, min, 3);
 		Assert.Equal(1f, max, 3);
+		Assert.True(growing > 5);
 
 		Host.Press(button.transform.position);
 		Host.Run(0.4f);

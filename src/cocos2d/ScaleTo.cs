@@ -18,9 +18,7 @@ namespace cocos2d
 
 		public override void RestartAction ()
 		{
-			_start_time=Time.time;
-			// Restart snaps the scale back to the start so repeats replay the same growth.
-			_transform.localScale=_start;
+			initialized=false;
 			completed=false;
 		}
 		
