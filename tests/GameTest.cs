@@ -90,6 +90,19 @@ public abstract class GameTest : IDisposable
 		return face;
 	}
 
+	/// <summary>How many active objects bear the name.</summary>
+	protected static int CountNamed(string name) =>
+		Array.FindAll((Transform[])UnityEngine.Object.FindObjectsOfType(typeof(Transform)), t => t.gameObject.name == name).Length;
+
+	/// <summary>Presses on the tool, moves it to a point, holds it there a while and lets go.</summary>
+	protected static void DragTo(GameObject tool, Vector2 to, float hold = 0)
+	{
+		Host.Press(tool.transform.position);
+		Host.Move(to);
+		if (hold > 0) Host.Run(hold);
+		Host.Release(to);
+	}
+
 	protected static float Alpha(GameObject go) => go.GetComponent<Renderer>().material.color.a;
 
 	/// <summary>A UI button wired, as the scene's inspector would, to a method of a script.</summary>

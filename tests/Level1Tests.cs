@@ -150,9 +150,7 @@ public class Level1Tests : GameTest
 	void DragPlasterTo(string cut)
 	{
 		GameObject p = plaster != null ? plaster : GameObject.FindWithTag("Plast");
-		Host.Press(p.transform.position);
-		Host.Move(cuts[cut].transform.position);
-		Host.Release(cuts[cut].transform.position);
+		DragTo(p, cuts[cut].transform.position);
 	}
 
 	[Fact]

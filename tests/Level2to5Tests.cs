@@ -215,10 +215,7 @@ public class Level2to5Tests : GameTest
 		Host.Run(0.5f);
 		Assert.InRange(xmeter.fillAmount, 0.2f, 0.3f);
 		Assert.False(spoon.activeSelf);
-		Host.Press(xray.transform.position);
-		Host.Move(bg.transform.position);
-		Host.Run(3.2f);
-		Host.Release(bg.transform.position);
+		DragTo(xray, bg.transform.position, 3.2f);
 		Host.Step();
 		Assert.True(spoon.activeSelf);
 

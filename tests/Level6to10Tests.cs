@@ -43,14 +43,6 @@ public class Level6to10Tests : GameTest
 		return c;
 	}
 
-	static void DragTo(GameObject tool, Vector2 to, float hold = 0)
-	{
-		Host.Press(tool.transform.position);
-		Host.Move(to);
-		if (hold > 0) Host.Run(hold);
-		Host.Release(to);
-	}
-
 	static bool Unlocked(GameObject tool) => tool.GetComponent<BoxCollider2D>().enabled && tool.GetComponent<Animator>().enabled;
 
 	[Fact]

@@ -223,13 +223,6 @@ public class MenuTests : GameTest
 		Assert.Equal(Time.time * 0.5f, r.material.mainTextureOffset.x, 3);
 	}
 
-	static int CountNamed(string name)
-	{
-		int n = 0;
-		foreach (Transform t in (Transform[])Object.FindObjectsOfType(typeof(Transform)))
-			if (t.gameObject.name == name) n++;
-		return n;
-	}
 
 	[Fact]
 	public void Particles_draw_in_front_and_go_after_three_seconds_or_one_in_fruits()

@@ -8,9 +8,6 @@ using Xunit;
 /// <summary>Jobs 26 to 33: the mini-games, pause, DeletePref and the action and tween libraries.</summary>
 public class MiniGameTests : GameTest
 {
-	static int Count(string name) =>
-		System.Array.FindAll((Transform[])Object.FindObjectsOfType(typeof(Transform)), t => t.gameObject.name == name).Length;
-
 	[Fact]
 	public void Catch_game_spawns_while_time_is_left_then_shows_game_over_and_restart()
 	{
@@ -46,13 +43,13 @@ public class MiniGameTests : GameTest
 		Assert.Equal(10f / 3 - 1, hat.transform.position.x, 3);
 
 		Host.Run(2.05f);
-		Assert.Equal(1, Count("ball(Clone)"));
+		Assert.Equal(1, CountNamed("ball(Clone)"));
 		Host.Run(4f);
-		int spawned = Count("ball(Clone)");
+		int spawned = CountNamed("ball(Clone)");
 		Assert.InRange(spawned, 2, 5);
 		Assert.False(over.activeSelf);
 		Assert.True(Host.RunUntil(() => restart.activeSelf, 7f));
-		Assert.Equal(spawned, Count("ball(Clone)"));
+		Assert.Equal(spawned, CountNamed("ball(Clone)"));
 		Assert.True(over.activeSelf);
 		Assert.Equal("TimeLeft\n0", timer.text);
 	}
@@ -152,7 +149,7 @@ public class MiniGameTests : GameTest
 		Assert.False(GameObject.Find("Resume").GetComponent<Button>().enabled);
 		Host.Run(1f);
 		Assert.True(reset.activeSelf);
-		Assert.Equal(1, Count("apple(Clone)"));
+		Assert.Equal(1, CountNamed("apple(Clone)"));
 	}
 
 	[Fact]
@@ -174,8 +171,8 @@ public class MiniGameTests : GameTest
 			fly = Obj("fly", new Vector3(1, 1, 0), typeof(FlyScript));
 		});
 		Host.Step();
-		Assert.Equal(1, Count("fruit(Clone)"));
-		Assert.Equal(1, Count("ball(Clone)"));
+		Assert.Equal(1, CountNamed("fruit(Clone)"));
+		Assert.Equal(1, CountNamed("ball(Clone)"));
 		var first = GameObject.Find("fruit(Clone)");
 		Assert.InRange(first.transform.position.x, -10f / 3, 10f / 3);
 		Assert.Equal(4f, first.transform.position.y, 1);
@@ -183,9 +180,9 @@ public class MiniGameTests : GameTest
 		float farthest = 0;
 		for (int i = 0; i < 110; i++) { Host.Step(); farthest = Mathf.Max(farthest, (fly.transform.position - new Vector3(1, 1, 0)).magnitude); }
 		Assert.InRange(farthest, 0.05f, 0.23f);
-		Assert.InRange(Count("fruit(Clone)"), 1, 2);
+		Assert.InRange(CountNamed("fruit(Clone)"), 1, 2);
 		Assert.True(first == null);
-		Assert.Equal(0, Count("ball(Clone)"));
+		Assert.Equal(0, CountNamed("ball(Clone)"));
 
 		fly.GetComponent<FlyScript>().enabled = false;
 		Vector3 at = fly.transform.position;
@@ -226,7 +223,7 @@ public class MiniGameTests : GameTest
 		Assert.Equal("dead bird", bird.GetComponent<SpriteRenderer>().sprite.name);
 		Assert.False(bird.GetComponent<BridControlScript>().enabled || bird.GetComponent<Animator>().enabled);
 		Assert.False(bird.GetComponent<Collider2D>().isTrigger);
-		Assert.Equal(1, Count("explosion(Clone)"));
+		Assert.Equal(1, CountNamed("explosion(Clone)"));
 		Host.Press(new Vector2(-3, 0));
 		Assert.True(bird.GetComponent<Rigidbody2D>().velocity.y < 0);
 		Host.Release(new Vector2(-3, 0));
