@@ -16,12 +16,6 @@ namespace cocos2d
 			_duration=duration;
 		}
 
-		public override void RestartAction ()
-		{
-			initialized=false;
-			completed=false;
-		}
-		
 		public override void Init ()
 		{			
 			_transform=parent.transform;
