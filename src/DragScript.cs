@@ -727,6 +727,7 @@ public class DragScript : MonoBehaviour
                 if (sawcollider != null)
                 {
                     sawcollider.SetActive(true);
+                    sawcollider.GetComponent<BoxCollider2D>().enabled = true;
                 }
             }
 

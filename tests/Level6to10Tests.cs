@@ -647,6 +647,13 @@ public class Level6to10Tests : GameTest
 		Assert.Null(towel.GetComponent<DragScript>());
 		Assert.True(Unlocked(saw));
 
+		// A press after a release turns the saw's blade collider back on.
+		var blade = saw.GetComponent<DragScript>().sawcollider = Obj("blade", new Vector3(4, 2, 0), typeof(BoxCollider2D));
+		DragTo(saw, new Vector2(0, -2));
+		Host.Press(saw.transform.position);
+		Assert.True(blade.GetComponent<BoxCollider2D>().enabled);
+		Host.Release(saw.transform.position);
+
 		// Three saw cuts: each one re-arms the saw and the next cut; the third unlocks the plucker.
 		for (int i = 0; i < 3; i++)
 		{
