@@ -4,9 +4,12 @@ using DG.Tweening;
 using UnityEngine.SceneManagement;
 public class Level8minigame : MonoBehaviour {
 	/// <summary>
-	/// Static and shared by every obstacle; both removal paths add to it and it resets at 7.
+	/// Static and shared by every obstacle: count for those that left the boundary, removedCount
+	/// for those released clear of the ball; each resets at 7 and at the scene's start.
 	/// </summary>
 	static int count=0;
+	static int removedCount=0;
+	bool removed;
 	public List<GameObject> DraggableitmList;
 	public bool isdragging;
 
@@ -15,6 +18,7 @@ public class Level8minigame : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Camera.main.aspect = 0.66666666666666666666666666666667f;
+		count = removedCount = 0;
 
 	}
 
@@ -27,8 +31,9 @@ public class Level8minigame : MonoBehaviour {
 			}
 		}
 		if (gameObject.name != "ball") {
-			// Releasing an obstacle clear of the ball counts as a removal.
-			if (!ball.GetComponent<BoxCollider2D> ().bounds.Intersects (this.GetComponent<BoxCollider2D> ().bounds)) {
+			// Releasing an obstacle clear of the ball counts as a removal, once per obstacle.
+			if (!removed && !ball.GetComponent<BoxCollider2D> ().bounds.Intersects (this.GetComponent<BoxCollider2D> ().bounds)) {
+				removed = true;
 				itemRemoved ();
 			}
 		}
@@ -111,15 +116,15 @@ public class Level8minigame : MonoBehaviour {
 		}
 	}
 	void itemRemoved(){
-		count++; 
-		print (count);
+		removedCount++; 
+		print (removedCount);
 		
 		foreach (GameObject obj in DraggableitmList) {
 			if (obj.GetComponent<SpriteRenderer>().color!=Color.gray) {
 				obj.GetComponent<BoxCollider2D>().enabled = true;
 			}
-			if (count >= 7) {
-				count = 0;
+			if (removedCount >= 7) {
+				removedCount = 0;
 				ball.GetComponent<BoxCollider2D> ().isTrigger = true;
 
 			}

@@ -385,12 +385,18 @@ public class Level6to10Tests : GameTest
 		DragTo(glass, new Vector2(3, -1.5f));
 		Assert.Equal("Level8minigame", Application.loadedLevelName);
 
-		// Each obstacle is moved off the ball, then out of the play area; seven of each free the ball.
+		// Each obstacle counts once off the ball and once out of the play area; seven of each, in any order, free the ball.
 		Host.Step();
-		for (int i = 0; i < 7; i++) { Host.Press(new Vector2(-1, 0)); Host.Move(new Vector2(2, 2)); Host.Release(new Vector2(2, 2)); }
+		void Move(float x, float y, float toX, float toY) { Host.Press(new Vector2(x, y)); Host.Move(new Vector2(toX, toY)); Host.Release(new Vector2(toX, toY)); }
+		for (int i = 0; i < 7; i++) Move(i == 0 ? -1 : 2, 0, 2, 0);
+		for (int i = 0; i < 5; i++) Move(-1, 0, 2, 2);
+		Assert.False(ball.GetComponent<BoxCollider2D>().isTrigger);
+		Move(2, 2, 6, 6);
+		Move(-1, 0, 2, 2);
 		Assert.True(ball.GetComponent<BoxCollider2D>().isTrigger);
 		Assert.False(ball.GetComponent<Animator>().enabled);
-		for (int i = 0; i < 7; i++) { Host.Press(new Vector2(2, 2)); Host.Move(new Vector2(6, 6)); Host.Release(new Vector2(6, 6)); }
+		Move(2, 0, 6, 6);
+		for (int i = 0; i < 5; i++) Move(2, 2, 6, 6);
 		Assert.All(obstacles, o => Assert.Equal(Color.gray, o.GetComponent<SpriteRenderer>().color));
 		Assert.True(ball.GetComponent<Animator>().enabled);
 		Host.Tap(ball);
