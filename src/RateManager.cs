@@ -74,7 +74,7 @@ public class RateManager : MonoBehaviour {
 			PlayerPrefs.SetString ("RatedkidDoctor", "yes");
 			PlayerPrefs.Save ();
 			string url = string.Empty;
-			url = "https://play.google.com/store/apps/details?id=YOUR_APP_ID";
+			url = "https://play.google.com/store/apps/details?id=com.Company.KidsDocter";
 			Application.OpenURL(url);
 
 

@@ -159,7 +159,7 @@ public class MenuTests : GameTest
 		Assert.NotNull(dialog);
 		dialog.Answer(MNDialogResult.YES);
 		Assert.Equal("yes", PlayerPrefs.GetString("RatedkidDoctor"));
-		Assert.StartsWith("https://play.google.com/store/apps/details", Application.lastOpenedURL);
+		Assert.Equal("https://play.google.com/store/apps/details?id=com.Company.KidsDocter", Application.lastOpenedURL);
 
 		// Rated: it never asks again, even after the 120 s gap.
 		Host.Run(125f);
