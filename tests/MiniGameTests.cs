@@ -349,7 +349,7 @@ public class MiniGameTests : GameTest
 	public void A_repeating_action_restarts_and_blocks_what_is_queued_after_it()
 	{
 		MenuScene actor = Actor();
-		actor.AddAction(new RepeateForever(new RotateTo(new Vector3(0, 0, 90), 0.2f)));
+		actor.AddAction(new RepeateForever(new Spawn(new RotateTo(new Vector3(0, 0, 90), 0.2f))));
 		actor.AddAction(new FlipX(true));
 		int restarts = 0;
 		float last = 0;

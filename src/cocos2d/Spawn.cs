@@ -6,6 +6,11 @@ namespace cocos2d
 	public class Spawn : cocos2d.Action
 	{
 		List<Action> actions = new List<Action>();
+
+		/// <summary>
+		/// Finished children are parked here so RestartAction can run them again.
+		/// </summary>
+		List<Action> actionsToRepeat= new List<Action>();
 		
 		public Spawn(params Action[ ] action_list)
 		{
@@ -19,6 +24,18 @@ namespace cocos2d
 		public override void Init ()
 		{
 			initialized=true;
+		}
+
+		public override void RestartAction()
+		{
+			completed=false;
+			actions.AddRange(actionsToRepeat);
+			actionsToRepeat.Clear();
+
+			foreach(Action a in actions)
+			{
+				a.RestartAction();
+			}
 		}
 		
 		public override void Update ()
@@ -48,6 +65,7 @@ namespace cocos2d
 
 				foreach(Action a in compActions)
 				{
+					actionsToRepeat.Add(a);
 					actions.Remove(a);
 				}
 
