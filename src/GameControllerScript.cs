@@ -37,7 +37,7 @@ public class GameControllerScript : MonoBehaviour
 
 		float ballWidth = ball.GetComponent<Renderer> ().bounds.extents.x;
 		// Keeps spawns inside the right screen edge; the left edge mirrors it through -maxWidth.
-		maxWidth = targetWidth.x - ballWidth / 2;//Spawning Area
+		maxWidth = targetWidth.x - ballWidth;//Spawning Area
 
 		UpdateText ();
 	}
@@ -51,8 +51,10 @@ public class GameControllerScript : MonoBehaviour
 			timeLeft = 0.0f;
 
 		}
-		//START COUNTDOWN 
-		timeLeft -= Time.deltaTime;
+		//START COUNTDOWN once start has hidden the splash
+		if (!splashScreen.activeSelf) {
+			timeLeft -= Time.deltaTime;
+		}
 
 		UpdateText ();
 	}

@@ -29,7 +29,7 @@ public class MiniGameTests : GameTest
 			gc.startButton = start = UiButton("start");
 			OnClick(start, gc.StartGame);
 		});
-		Host.Step();
+		Host.Run(3f);
 		Assert.Equal("TimeLeft\n6", timer.text);
 
 		Host.Click(start);
