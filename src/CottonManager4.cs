@@ -89,7 +89,10 @@ public class CottonManager4 : MonoBehaviour {
 		
 		else if(drag == true)
 		{
-			hBack.SetActive(true);
+			if (hBack != null)
+			{
+				hBack.SetActive(true);
+			}
 			Vector3 temp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			this.transform.position = new Vector2(temp.x,temp.y);
 		}

@@ -3,7 +3,8 @@ using UnityEngine;
 public class Level10minigame : MonoBehaviour {
 
     /// <summary>
-    /// Static so the count lasts while pieces are matched; reset at 5 so a replay starts from zero.
+    /// Static so the count lasts while pieces are matched; reset at 5 and at the scene's start so a
+    /// replay starts from zero.
     /// </summary>
     static int itemcount = 0;
 
@@ -13,6 +14,7 @@ public class Level10minigame : MonoBehaviour {
     {
         // Hides the kept Level10 object so it doesn't draw over this scene.
         Level10.INSTANCE.SetActive(false);
+        itemcount = 0;
         Camera.main.aspect = 667f/1000;
         AddMap.flaginterstitial = true;
     }

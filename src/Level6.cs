@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 public class Level6 : MonoBehaviour {
 	/// <summary>
 	/// Counters are static so every instance of the script shares one tally; they are reset to zero
-	/// when their goal is reached, otherwise they carry into the next visit of the scene.
+	/// when their goal is reached and when the scene starts.
 	/// </summary>
 	static int woundcount=0;
 	static int beecount=0;
@@ -23,6 +23,7 @@ public class Level6 : MonoBehaviour {
 		// screen shape.
 		Camera.main.aspect = 0.66666666666666666666666666666667f;
 		AddMap.flaginterstitial = true;
+		woundcount = beecount = creamdropcount = 0;
 
 	}
 

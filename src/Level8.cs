@@ -16,6 +16,7 @@ public class Level8 : MonoBehaviour {
 	void Start () {
 		Camera.main.aspect = 0.66666666666666666666666666666667f;
 		AddMap.flaginterstitial = true;
+		bannanacount = 0;
 	}
 
 	// Update is called once per frame

@@ -88,6 +88,8 @@ public class WeldingScritp : MonoBehaviour
 						// Scene props are destroyed half a second later so the slide plays first.
 						StartCoroutine(DestroyAll());
 						flagwelding = true;
+						// The finished tool takes no more presses while it slides out.
+						GetComponent<Collider2D>().enabled = false;
 
 						levelcompletedialogobj.SetActive(true);
 
