@@ -95,9 +95,12 @@ public abstract class GameTest : IDisposable
 		Array.FindAll((Transform[])UnityEngine.Object.FindObjectsOfType(typeof(Transform)), t => t.gameObject.name == name).Length;
 
 	/// <summary>Presses on the tool, moves it to a point, holds it there a while and lets go.</summary>
-	protected static void DragTo(GameObject tool, Vector2 to, float hold = 0)
+	protected static void DragTo(GameObject tool, Vector2 to, float hold = 0) => DragTo(tool.transform.position, to, hold);
+
+	/// <summary>Presses at a point (on whatever is under it), moves to another, holds a while and lets go.</summary>
+	protected static void DragTo(Vector2 from, Vector2 to, float hold = 0)
 	{
-		Host.Press(tool.transform.position);
+		Host.Press(from);
 		Host.Move(to);
 		if (hold > 0) Host.Run(hold);
 		Host.Release(to);

@@ -387,16 +387,16 @@ public class Level6to10Tests : GameTest
 
 		// Each obstacle counts once off the ball and once out of the play area; seven of each, in any order, free the ball.
 		Host.Step();
-		void Move(float x, float y, float toX, float toY) { Host.Press(new Vector2(x, y)); Host.Move(new Vector2(toX, toY)); Host.Release(new Vector2(toX, toY)); }
-		for (int i = 0; i < 7; i++) Move(i == 0 ? -1 : 2, 0, 2, 0);
-		for (int i = 0; i < 5; i++) Move(-1, 0, 2, 2);
+		Vector2 onBall = new Vector2(-1, 0), clear = new Vector2(2, 2), clear2 = new Vector2(2, 0), outside = new Vector2(6, 6);
+		for (int i = 0; i < 7; i++) DragTo(i == 0 ? onBall : clear2, clear2);
+		for (int i = 0; i < 5; i++) DragTo(onBall, clear);
 		Assert.False(ball.GetComponent<BoxCollider2D>().isTrigger);
-		Move(2, 2, 6, 6);
-		Move(-1, 0, 2, 2);
+		DragTo(clear, outside);
+		DragTo(onBall, clear);
 		Assert.True(ball.GetComponent<BoxCollider2D>().isTrigger);
 		Assert.False(ball.GetComponent<Animator>().enabled);
-		Move(2, 0, 6, 6);
-		for (int i = 0; i < 5; i++) Move(2, 2, 6, 6);
+		DragTo(clear2, outside);
+		for (int i = 0; i < 5; i++) DragTo(clear, outside);
 		Assert.All(obstacles, o => Assert.Equal(Color.gray, o.GetComponent<SpriteRenderer>().color));
 		Assert.True(ball.GetComponent<Animator>().enabled);
 		Host.Tap(ball);
