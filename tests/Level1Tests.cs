@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using UnityPlayer;
 using Xunit;
 
-/// <summary>Jobs 11 to 16: story cards, germs, bandages, the picker and clock, the shirt and the level end.</summary>
+/// <summary>Story cards, germs, bandages, the picker and clock, the shirt and the level end.</summary>
 public class Level1Tests : GameTest
 {
 	[Theory]

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using UnityPlayer;
 using Xunit;
 
-/// <summary>Jobs 17 to 20: the steps of levels 2, 3, 4 and 5.</summary>
+/// <summary>The steps of levels 2, 3, 4 and 5.</summary>
 public class Level2to5Tests : GameTest
 {
 	CharacterExpressions face;

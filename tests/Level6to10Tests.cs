@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using UnityPlayer;
 using Xunit;
 
-/// <summary>Jobs 21 to 25: levels 6 to 10, whose tools DragScript drives by the loaded scene's name.</summary>
+/// <summary>Levels 6 to 10, whose tools DragScript drives by the loaded scene's name.</summary>
 public class Level6to10Tests : GameTest
 {
 	static GameObject DragTool(GameObject parent, string name, float x, float y, bool unlocked = true)

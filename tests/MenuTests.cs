@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using UnityPlayer;
 using Xunit;
 
-/// <summary>Jobs 3 to 10: links, sound, the main-menu ad, the rate prompt, scenery, the map and the store.</summary>
+/// <summary>Links, sound, the main-menu ad, the rate prompt, scenery, the map and the store.</summary>
 public class MenuTests : GameTest
 {
 	[Fact]

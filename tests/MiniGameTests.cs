@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using UnityPlayer;
 using Xunit;
 
-/// <summary>Jobs 26 to 33: the mini-games, pause, DeletePref and the action and tween libraries.</summary>
+/// <summary>The mini-games, pause, DeletePref and the action and tween libraries.</summary>
 public class MiniGameTests : GameTest
 {
 	[Fact]

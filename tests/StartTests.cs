@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityPlayer;
 using Xunit;
 
-/// <summary>Jobs 1 and 2: the splash and the main menu.</summary>
+/// <summary>The splash and the main menu.</summary>
 public class StartTests : GameTest
 {
 	[Fact]
