@@ -55,12 +55,11 @@ public class CutManageHead : MonoBehaviour
             GameObject.Find("cat_ SunnyPlast_small 1").GetComponent<AudioSource>().Play();
 
 
-            GameObject temp_bandige_ref = Plast;
             GameObject temp_bandige;
             Vector3 pos2 = new Vector3(-0.433f, 2.031f, 0f);
             transform.position = pos2;
 
-            temp_bandige = Instantiate(temp_bandige_ref, pos2, Quaternion.Euler(0f, 0f, 73.16829f)) as GameObject;
+            temp_bandige = Instantiate(Plast, pos2, Quaternion.Euler(0f, 0f, 73.16829f)) as GameObject;
             ScrollManagerObj.GetComponent<ScrollManager>().ObjSelected = temp_bandige;
             ScrollviewObj.SetActive(true);
 

@@ -49,13 +49,12 @@ public class CutManageHead5 : MonoBehaviour
 			GameObject.Find("cat_ SunnyPlast_small").GetComponent<AudioSource>().Play();
 
 
-			GameObject temp_bandige_ref = Plast;
 			GameObject temp_bandige;
 			Vector3 pos2 = new Vector3(-1.189f,-0.97f,0f);
 			transform.position = pos2;
 
 			// An angle of 449.28° is the same rotation as 89.28°.
-			temp_bandige = Instantiate(temp_bandige_ref, pos2,Quaternion.Euler(0f,0f,449.2786f)) as GameObject;
+			temp_bandige = Instantiate(Plast, pos2,Quaternion.Euler(0f,0f,449.2786f)) as GameObject;
 			ScrollManagerObj.GetComponent<ScrollManager>().ObjSelected = temp_bandige;
 
 

@@ -32,13 +32,12 @@ public class CutManageMouth : MonoBehaviour
 			// local one.
 			thp.transform.localPosition=new Vector3(0.94f,-0.03f,0f);
 
-			GameObject temp_bandige_ref = Plast;
 			GameObject temp_bandige;
 			Vector3 pos2 = new Vector3(0.89f,0.59f,0f);
 			transform.position = pos2;
 			
 			// Each cut uses its own position and angle so the bandage lines up with that wound.
-			temp_bandige = Instantiate(temp_bandige_ref, pos2,Quaternion.Euler(0f,0f,299.4288f)) as GameObject;
+			temp_bandige = Instantiate(Plast, pos2,Quaternion.Euler(0f,0f,299.4288f)) as GameObject;
 			ScrollManagerObj.GetComponent<ScrollManager>().ObjSelected = temp_bandige;
 			ScrollviewObj.SetActive(true);
 			

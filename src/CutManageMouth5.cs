@@ -33,13 +33,12 @@ public class CutManageMouth5 : MonoBehaviour
 			GameObject.Find("cat_ SunnyPlast_small").GetComponent<AudioSource>().Play();
 			
 			
-			GameObject temp_bandige_ref = Plast;
 			GameObject temp_bandige;
 			Vector3 pos2 = new Vector3(0.918f,0.442f,0f);
 			// The cut is moved onto the bandage spot just before it is destroyed.
 			transform.position = pos2;
 
-			temp_bandige = Instantiate(temp_bandige_ref, pos2,Quaternion.Euler(0f,0f,121.4292f)) as GameObject;
+			temp_bandige = Instantiate(Plast, pos2,Quaternion.Euler(0f,0f,121.4292f)) as GameObject;
 			ScrollManagerObj.GetComponent<ScrollManager>().ObjSelected = temp_bandige;
 			
 			hFront.fillAmount = hFront.fillAmount + 0.33f;

@@ -177,8 +177,6 @@ public class Level10 : MonoBehaviour {
             saw.SetActive(true);
             col.GetComponent<SpriteRenderer>().sprite = col.GetComponent<DragScript>().sprtnormal;
 
-            col.GetComponent<SpriteRenderer>().sprite = col.GetComponent<DragScript>().sprtnormal;
-
             // Keeps the tool's large sprite so MoveWoodDown can hand it to the re-added drag
             // script.
             sprtbig = col.GetComponent<DragScript>().sprtbig;
@@ -211,7 +209,7 @@ public class Level10 : MonoBehaviour {
         {
             col.transform.parent.GetComponent<SpriteRenderer>().enabled = false;
             col.transform.parent.Find("picker").GetComponent<SpriteRenderer>().enabled = true;
-            col.transform.transform.parent.Find("picker").GetComponent<AudioSource>().Play(); 
+            col.transform.parent.Find("picker").GetComponent<AudioSource>().Play(); 
             Destroy(GameObject.Find("fruite_tray").GetComponent<CCMoveTo>());
             // Slides the tray into view at x -2 while the plucker holds a thorn.
             GameObject.Find("fruite_tray").AddComponent<CCMoveTo>().create(new Vector3(-2f,-3.73f,0f),0.5f,false);

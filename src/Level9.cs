@@ -193,7 +193,7 @@ public class Level9 : MonoBehaviour
 				col.GetComponent<DragScript>().isarrowshowing=false;
 				col.GetComponent<DragScript>().isArrowShowing();
 				Destroy(col.GetComponent<DragScript>());
-				col.transform.localPosition=(Vector2)new Vector2(-2.29f,-3.68f);
+				col.transform.localPosition=new Vector2(-2.29f,-3.68f);
 				col.GetComponent<SpriteRenderer>().color=Color.gray;
 				ShownextTool();
 			}
@@ -210,7 +210,7 @@ public class Level9 : MonoBehaviour
 
 			GameObject barfill=GameObject.Find("barbg").transform.Find("barfill").gameObject;
 			//fullbar=1 emptybar=0
-			barfill.transform.localScale=(Vector2)new Vector2(1f,barfill.transform.localScale.y+0.0165f);
+			barfill.transform.localScale=new Vector2(1f,barfill.transform.localScale.y+0.0165f);
 
 			// Entries after alpha reaches 0 are prevented by disabling the collider, so each patch
 			// counts once toward brushdircount.
@@ -235,7 +235,7 @@ public class Level9 : MonoBehaviour
 					Destroy(col.transform.parent.parent.GetComponent<DragScript>());
 					col.transform.parent.GetComponent<SpriteRenderer>().color=Color.gray;
 					col.transform.parent.parent.GetComponent<AudioSource>().volume=0;
-					col.transform.parent.parent.transform.localPosition=(Vector2)new Vector2(-1.04f,-3.22f);
+					col.transform.parent.parent.transform.localPosition=new Vector2(-1.04f,-3.22f);
 					ShownextTool();
 					ShowBar(false);
 				}
@@ -259,7 +259,7 @@ public class Level9 : MonoBehaviour
 			if (teethcount>=8)
 			{
 				teethcount=0;
-				Destroy(GameObject.Instantiate(particle,(Vector2)new Vector2(0,1),Quaternion.identity),2);
+				Destroy(GameObject.Instantiate(particle,new Vector2(0,1),Quaternion.identity),2);
 				Invoke("changeScene",2);
 			}
 
@@ -308,7 +308,7 @@ public class Level9 : MonoBehaviour
 	{
 		plastray.GetComponent<SpriteRenderer>().enabled=true;
 		plastray.AddComponent<DragScript>();
-		plastray.transform.localPosition=(Vector2)new Vector2(0.25f,-3.72f);
+		plastray.transform.localPosition=new Vector2(0.25f,-3.72f);
 	}
 	void ShowTeeth(int i)
 	{

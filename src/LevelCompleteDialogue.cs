@@ -81,7 +81,7 @@ public class LevelCompleteDialogue : MonoBehaviour
 			}
 			// Shrinks the button for press feedback; its grandparent is destroyed 0.3 seconds
 			// later while the fade runs.
-			transform.localScale=(Vector2)new Vector2(0.8f,0.8f);
+			transform.localScale=new Vector2(0.8f,0.8f);
 			GetComponent<AudioSource>().Play();
 			Destroy(transform.parent.parent.gameObject,0.3f);
 			if (homebtn!=null)

@@ -29,18 +29,18 @@ public class RandomHeart : MonoBehaviour
     public void HeartGenerate()
     {
         // The returned instance is unused; each heart must move or remove itself.
-        GameObject laserBeam = (GameObject)Instantiate(heart);
+        Instantiate(heart);
     }
 
     public void CloudGenerate()
     {
-        GameObject cld = (GameObject)Instantiate(cloud);
+        Instantiate(cloud);
     }
 
     IEnumerator Wait()
     {
         yield return new WaitForSeconds(3f);
-        GameObject cld = (GameObject)Instantiate(cloud);
+        Instantiate(cloud);
         yield return new WaitForSeconds(2f);
     }
 }

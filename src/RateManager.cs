@@ -73,8 +73,7 @@ public class RateManager : MonoBehaviour {
 			// the store page.
 			PlayerPrefs.SetString ("RatedkidDoctor", "yes");
 			PlayerPrefs.Save ();
-			string url = string.Empty;
-			url = "https://play.google.com/store/apps/details?id=com.Company.KidsDocter";
+			string url = "https://play.google.com/store/apps/details?id=com.Company.KidsDocter";
 			Application.OpenURL(url);
 
 

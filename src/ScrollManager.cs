@@ -68,7 +68,7 @@ public class ScrollManager : MonoBehaviour {
 			Debug.Log("No video ad available.......");
 			// With no video ready, a message is shown and a new video is requested for the next
 			// try.
-			MobileNativeMessage messagetoast=new MobileNativeMessage("Kid Doctor","No Video Ad Available.Try Later.");
+			new MobileNativeMessage("Kid Doctor","No Video Ad Available.Try Later.");
 			GameObject listner=GameObject.Find("ApplovinListner");
 			listner.GetComponent<AppLovinEventListner>().LoadVideo();
 		}

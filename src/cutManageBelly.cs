@@ -24,12 +24,11 @@ public class cutManageBelly : MonoBehaviour
             bandigetrayObj.SendMessage("TrayMovesOut");
             // Shares the counter that CutManageHead resets in its Start.
             CutManageHead.count++;
-            GameObject temp_bandige_ref = Plast;
             GameObject temp_bandige;
             Vector3 pos2 = new Vector3(-0.304f, -1.056f, 0f);
             transform.position = pos2;
 
-            temp_bandige = Instantiate(temp_bandige_ref, pos2,Quaternion.Euler(0f,0f,73.16829f)) as GameObject;
+            temp_bandige = Instantiate(Plast, pos2,Quaternion.Euler(0f,0f,73.16829f)) as GameObject;
             ScrollManagerObj.GetComponent<ScrollManager>().ObjSelected = temp_bandige;
             ScrollviewObj.SetActive(true);
             Debug.Log(CutManageHead.count);

@@ -37,12 +37,11 @@ public class cutManageBelly5 : MonoBehaviour
 			GameObject.Find("cat_ SunnyPlast_small").GetComponent<AudioSource>().Play();
 
 
-			GameObject temp_bandige_ref = Plast;
 			GameObject temp_bandige;
 			Vector3 pos2 = new Vector3(-0.423f,-2.53f,0f);
 			transform.position = pos2;
 
-			temp_bandige = Instantiate(temp_bandige_ref, pos2,Quaternion.Euler(0f,0f,9.654861f)) as GameObject;
+			temp_bandige = Instantiate(Plast, pos2,Quaternion.Euler(0f,0f,9.654861f)) as GameObject;
 			ScrollManagerObj.GetComponent<ScrollManager>().ObjSelected = temp_bandige;
 
 
