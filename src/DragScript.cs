@@ -200,7 +200,7 @@ public class DragScript : MonoBehaviour
                 if (Level6.creamdropcount >= 3)
                 {
                     Level6.creamdropcount = 0;
-                    Instantiate(heartparticle, new Vector2(0f,0f), Quaternion.identity);
+                    Instantiate(heartparticle, Vector2.zero, Quaternion.identity);
                     this.GetComponent<DragScript>().isarrowshowing = false;
                     this.GetComponent<DragScript>().isArrowShowing();
                     Destroy(this.GetComponent<DragScript>());
@@ -389,7 +389,7 @@ public class DragScript : MonoBehaviour
                     Destroy(this.GetComponent<BoxCollider2D>());
                     GetComponent<Animator>().enabled = true;
                     GetComponent<Animator>().speed = -1;
-                    Instantiate(heartparticle, new Vector2(0, 0), Quaternion.identity);
+                    Instantiate(heartparticle, Vector2.zero, Quaternion.identity);
                     GameObject character = GameObject.Find("character");
                    
                     character.transform.Find("lipssad").GetComponent<SpriteRenderer>().enabled = false;
@@ -527,8 +527,8 @@ public class DragScript : MonoBehaviour
                     GetComponent<Animator>().enabled = true;
                     GetComponent<Animator>().speed = -1;
                     print("bandich going back here...");
-                    Instantiate(heartparticle, new Vector2(0, 0), Quaternion.identity);
-                    Instantiate(heartparticle2, new Vector2(0, 0), Quaternion.identity);
+                    Instantiate(heartparticle, Vector2.zero, Quaternion.identity);
+                    Instantiate(heartparticle2, Vector2.zero, Quaternion.identity);
 
                     if (PlayerPrefs.GetInt("NewFiveLevels",5)==8)
                     {
@@ -723,7 +723,7 @@ public class DragScript : MonoBehaviour
             if (this.gameObject.name == "panel_saw")
             {
                 print("level saw touchbegan......");
-                transform.localScale = new Vector2(1f, 1f);
+                transform.localScale = Vector2.one;
                 if (sawcollider != null)
                 {
                     sawcollider.SetActive(true);
@@ -910,7 +910,7 @@ public class DragScript : MonoBehaviour
     void ShowNextTool2()
     {
         nexttool.GetComponent<BoxCollider2D>().enabled = true;
-        nexttool.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+        nexttool.GetComponent<SpriteRenderer>().color = Color.white;
         nexttool.GetComponent<Animator>().enabled = true;
     }
 }

@@ -281,7 +281,7 @@ public class Level10 : MonoBehaviour {
     void ShowNextTool()
     {
         nexttool.GetComponent<BoxCollider2D>().enabled = true;
-        nexttool.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+        nexttool.GetComponent<SpriteRenderer>().color = Color.white;
         nexttool.GetComponent<Animator>().enabled = true;
     }
 }

@@ -82,7 +82,7 @@ public class Level1ClockScript : ActionManager
                                 new RotateTo(new Vector3(0, 0, -8), 0.03f),
                                 new RotateTo(new Vector3(0, 0, 8), 0.03f),
                                 new RotateTo(new Vector3(0, 0, -8), 0.03f),
-                                new RotateTo(new Vector3(0, 0, 0), 0.03f)));
+                                new RotateTo(Vector3.zero, 0.03f)));
             if (bandichcount >= 3)
             {
                 bandichcount = 0;

@@ -271,7 +271,7 @@ public class Level9 : MonoBehaviour
 			Destroy(xrayminigame.GetComponent<CCMoveTo>());
 			// Slides the X-ray panel in from its off-screen start at x -6.5, as reset by
 			// home_button.
-			xrayminigame.gameObject.AddComponent<CCMoveTo>().create(new Vector3(0,0,0),0.5f,false);
+			xrayminigame.gameObject.AddComponent<CCMoveTo>().create(Vector3.zero,0.5f,false);
 			col.transform.localPosition=new Vector2(1.86f,-3.67f);
 			tools.SetActive(false);
 		}

@@ -28,7 +28,7 @@ public class MenuScene : ActionManager {
 		if (gameObject.name.Equals ("playbtn1")) {
 			AddAction(new cocos2d.RepeateForever(new Sequence(
 				new ScaleTo(new Vector3(0.75f,0.75f,1),0.5f),
-				new ScaleTo(new Vector3(1,1,1),0.5f))));
+				new ScaleTo(Vector3.one,0.5f))));
 		}
 
 
@@ -73,7 +73,7 @@ public class MenuScene : ActionManager {
 			transform.localScale = Vector2.one;
 			AddAction(new cocos2d.RepeateForever(new Sequence(
 				new ScaleTo(new Vector3(0.75f,0.75f,1),0.5f),
-				new ScaleTo(new Vector3(1,1,1),0.5f))));
+				new ScaleTo(Vector3.one,0.5f))));
 		}
 	}
 }

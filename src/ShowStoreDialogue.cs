@@ -17,6 +17,6 @@ public class ShowStoreDialogue : MonoBehaviour {
 	}
 	void OnMouseUp()
 	{
-		transform.localScale=new Vector2(1f,1f);
+		transform.localScale=Vector2.one;
 	}
 }

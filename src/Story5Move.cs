@@ -9,7 +9,7 @@ public class Story5Move : MonoBehaviour {
 	
 	void Update () {
 		// Slides the card to the origin at 10 units per second until it's tapped.
-		transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(0f,0f,0f),Time.deltaTime*10);
+		transform.position = Vector3.MoveTowards(this.transform.position, Vector3.zero,Time.deltaTime*10);
 	}
 	
 	void OnMouseDown()

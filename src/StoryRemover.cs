@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class StoryRemover : MonoBehaviour {
 	public GameObject towel;
-	private Vector3 pos = new Vector3(0f,0f,0f);
+	private Vector3 pos = Vector3.zero;
 	
 	void Update () {
 		// Slides the card to the origin at 10 units per second until it's tapped.

@@ -6,7 +6,7 @@ public class StoryScript3 : MonoBehaviour {
 		Camera.main.aspect = 2f/3f; 
 	}
 	void Update () {
-		transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(0f,0f,0f),Time.deltaTime*10);
+		transform.position = Vector3.MoveTowards(this.transform.position, Vector3.zero,Time.deltaTime*10);
 	}
 	
 	void OnMouseDown()

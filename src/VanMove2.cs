@@ -57,7 +57,7 @@ public class VanMove2 : MonoBehaviour
 			{
 				amb1.GetComponent<SpriteRenderer>().sprite = van1;
 				amb1.transform.position = pos2;
-				amb1.transform.localScale = new Vector3(1f, 1f, 1f);
+				amb1.transform.localScale = Vector3.one;
 				PlayerPrefs.SetInt("VanPos", 2);
 				StartCoroutine(VanWait());
 				GetComponent<UnityEngine.UI.Button>().enabled = false;

@@ -39,7 +39,7 @@ public class VanMove3 : MonoBehaviour
 		{
 			amb1.GetComponent<SpriteRenderer>().sprite = van2;
 			amb1.transform.position = PosReturn3;
-			amb1.transform.localScale = new Vector3(1f, 1f, 1f);
+			amb1.transform.localScale = Vector3.one;
 			PlayerPrefs.SetInt("VanPos", 3);
 			StartCoroutine(VanWait());
 			

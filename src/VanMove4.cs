@@ -36,7 +36,7 @@ public class VanMove4 : MonoBehaviour
 		{
 			amb1.GetComponent<SpriteRenderer>().sprite = van2;
 			amb1.transform.position = pos;
-			amb1.transform.localScale = new Vector3(1f, 1f, 1f);
+			amb1.transform.localScale = Vector3.one;
 			// Saved value 4 records the level 4 stop for the map.
 			PlayerPrefs.SetInt("VanPos", 4);
 			StartCoroutine(VanWait());

@@ -20,7 +20,7 @@ public class VanMove5 : MonoBehaviour
 		{
 			GameObject.Find("ambulancie_1").GetComponent<SpriteRenderer>().sprite = van1;
 			GameObject.Find("ambulancie_1").transform.position = pos;
-			GameObject.Find("ambulancie_1").transform.localScale = new Vector3(1f, 1f, 1f);
+			GameObject.Find("ambulancie_1").transform.localScale = Vector3.one;
 			PlayerPrefs.SetInt("VanPos", 5);
 			GetComponent<UnityEngine.UI.Button>().enabled = false;
 			StartCoroutine(VanWait());
@@ -31,7 +31,7 @@ public class VanMove5 : MonoBehaviour
 		
 			// In this branch the current sprite is kept.
 			GameObject.Find("ambulancie_1").transform.position = pos;
-			GameObject.Find("ambulancie_1").transform.localScale = new Vector3(1f, 1f, 1f);
+			GameObject.Find("ambulancie_1").transform.localScale = Vector3.one;
 			PlayerPrefs.SetInt("VanPos", 5);
 			StartCoroutine(VanWait());
 			GetComponent<UnityEngine.UI.Button>().enabled = false;

@@ -31,7 +31,7 @@ namespace cocos2d
 				}
 				else
 				{
-					_transform.localScale=new Vector2(1,1);
+					_transform.localScale=Vector2.one;
 				}
 
 				// Completion is set here without EndAction; the next update calls EndAction.

@@ -30,7 +30,7 @@ namespace cocos2d
 				}
 				else
 				{
-					_transform.localScale=new Vector2(1,1);
+					_transform.localScale=Vector2.one;
 				}
 
 
