@@ -8,7 +8,7 @@ public class Jump4 : MonoBehaviour {
    
 
 
-    bool temp;
+    bool killed;
 
     public Image front;
 	// Use this for initialization
@@ -22,7 +22,7 @@ public class Jump4 : MonoBehaviour {
         
         StartCoroutine(Wait());
         
-        if(temp)
+        if(killed)
         {
             StopAllCoroutines();
             GetComponent<Animator>().enabled = false;
@@ -40,7 +40,7 @@ public class Jump4 : MonoBehaviour {
     {
         GetComponent<AudioSource>().Play();
         front.fillAmount += 11.0f / 100;
-        temp = true;
+        killed = true;
         Destroy(GetComponent<CircleCollider2D>());
 
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Smoke : MonoBehaviour {
 	public static int count1;
-	bool temp;
+	bool killed;
 	// Use this for initialization
 	void Start () {
 		
@@ -17,7 +17,7 @@ public class Smoke : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-				if(temp)
+				if(killed)
 				{
 			GetComponent<Collider2D>().enabled=false;
 			GetComponent<Animator>().enabled=false;
@@ -40,7 +40,7 @@ public class Smoke : MonoBehaviour {
 		count1++;
 
 
-				temp=true;
+				killed=true;
 		Debug.Log(count1);
 			
 	}

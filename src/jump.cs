@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class jump : MonoBehaviour {
     bool flagchangescene = true;
     public GameObject spoon;
-    bool temp;
+    bool killed;
     public Image front;
     public GameObject back;
     // Use this for initialization
@@ -22,7 +22,7 @@ public class jump : MonoBehaviour {
     {
 
 
-        if(temp)
+        if(killed)
         {
 
             GetComponent<Animator>().enabled = false;
@@ -53,7 +53,7 @@ public class jump : MonoBehaviour {
     {
         GetComponent<AudioSource>().Play();
         front.fillAmount += 12.0f / 100;
-        temp = true;
+        killed = true;
         Destroy(GetComponent<CircleCollider2D>());
 
 

@@ -9,7 +9,7 @@ public class jump2 : MonoBehaviour {
 
 
 
-    bool temp;
+    bool killed;
 
     public Image front;
     // Use this for initialization
@@ -24,7 +24,7 @@ public class jump2 : MonoBehaviour {
     {
 
         StartCoroutine(Wait2());
-        if (temp)
+        if (killed)
         {
             StopAllCoroutines();
             GetComponent<Animator>().enabled = false;
@@ -44,7 +44,7 @@ public class jump2 : MonoBehaviour {
     {
         GetComponent<AudioSource>().Play();
         front.fillAmount += 11.0f / 100;
-        temp = true;
+        killed = true;
         Destroy(GetComponent<CircleCollider2D>());
 
 

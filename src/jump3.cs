@@ -9,7 +9,7 @@ public class jump3 : MonoBehaviour {
 
 
    
-    bool temp;
+    bool killed;
 
     public Image front;
     // Use this for initialization
@@ -23,7 +23,7 @@ public class jump3 : MonoBehaviour {
     void Update()
     {
         StartCoroutine(Wait1());
-        if (temp)
+        if (killed)
         {
             StopAllCoroutines();
             GetComponent<Animator>().enabled = false;
@@ -41,7 +41,7 @@ public class jump3 : MonoBehaviour {
     {
         GetComponent<AudioSource>().Play();
         front.fillAmount += 11.0f / 100;
-        temp = true;
+        killed = true;
         Destroy(GetComponent<CircleCollider2D>());
 
 

@@ -6,7 +6,7 @@ public class jump6 : MonoBehaviour {
 
 
 
-    bool temp;
+    bool killed;
 
     public Image front;
     // Use this for initialization
@@ -20,7 +20,7 @@ public class jump6 : MonoBehaviour {
     void Update()
     {
         StartCoroutine(Wait6());
-        if (temp)
+        if (killed)
         {
             StopAllCoroutines();
             GetComponent<Animator>().enabled = false;
@@ -38,7 +38,7 @@ public class jump6 : MonoBehaviour {
     {
         GetComponent<AudioSource>().Play();
         front.fillAmount += 12.0f / 100;
-        temp = true;
+        killed = true;
         Destroy(GetComponent<CircleCollider2D>());
 
 
