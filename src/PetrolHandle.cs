@@ -15,7 +15,7 @@ public class PetrolHandle : MonoBehaviour {
     public Image front;
     private bool drag;
 
-    private bool temp;
+    private bool touchedBG;
 
     public GameObject soundM;
     public GameObject hBAck;
@@ -38,8 +38,8 @@ public class PetrolHandle : MonoBehaviour {
         hBAck.SetActive(false);
         GameObject.Find("petrol_place_closed").GetComponent<SpriteRenderer>().sprite = holeClose;
         drag = false;
-        // Clearing temp on release lets the normal full, drag and return checks run again.
-        temp = false;
+        // Clearing touchedBG on release lets the normal full, drag and return checks run again.
+        touchedBG = false;
     }
 
 	// Use this for initialization
@@ -52,7 +52,7 @@ public class PetrolHandle : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Contact with the "BG" collider forces the nozzle home even while it is being dragged.
-        if(temp)
+        if(touchedBG)
         {
             transform.position = Vector3.MoveTowards(transform.position, posIn, Time.deltaTime * 10);
         }
@@ -91,7 +91,7 @@ public class PetrolHandle : MonoBehaviour {
     {
         if(other.tag == "BG")
         {
-            temp = true;
+            touchedBG = true;
         }
     }
 }

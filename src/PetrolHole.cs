@@ -12,7 +12,7 @@ public class PetrolHole : MonoBehaviour {
 
     public Image hFront;
 
-    private bool temp;
+    private bool filling;
 	// Use this for initialization
 	void Start () {
 	
@@ -20,11 +20,11 @@ public class PetrolHole : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (temp)
+        if (filling)
         {
             hFront.fillAmount = hFront.fillAmount + (0.004f);
         }
-        else if (!temp)
+        else if (!filling)
         {
             hFront.fillAmount = hFront.fillAmount;
         }
@@ -41,12 +41,12 @@ public class PetrolHole : MonoBehaviour {
     /// </summary>
     void OnTriggerEnter2D(Collider2D other)
     {
-        temp = true;
+        filling = true;
         GetComponent<AudioSource>().Play();
     }
     void OnTriggerExit2D()
     {
         GetComponent<AudioSource>().Stop();
-        temp = false;
+        filling = false;
     }
 }

@@ -15,7 +15,7 @@ public class PlasterMove : MonoBehaviour
     public GameObject tray;
 
 
-    private bool temp;
+    private bool placed;
    
 
     private int getPef;
@@ -46,7 +46,7 @@ public class PlasterMove : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (temp)
+        if (placed)
         {
         }
 
@@ -70,7 +70,7 @@ public class PlasterMove : MonoBehaviour
     {
         PlasterMiniGame.SetActive(true);
         GetComponent<AudioSource>().Play();
-       temp = true;
+       placed = true;
         Destroy(ring);
         // Stores a flag under the key "SavedLeve5"; other scripts must read this exact key.
         PlayerPrefs.SetInt("SavedLeve5", 1);

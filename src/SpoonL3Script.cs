@@ -20,7 +20,7 @@ public	GameObject sun;
 	public GameObject part;
 	public GameObject rateusDialogue;
 
-	bool temp;
+	bool feeding;
 	bool drag;
 	public GameObject FaceExpressionObject;
 	void OnMouseDown(){
@@ -78,7 +78,7 @@ public	GameObject sun;
 						sound2.Stop ();
 						mouthOpen.SetActive (false);
 				}
-				if (temp) {
+				if (feeding) {
 						float alpha = GameObject.Find ("spoon-filled").GetComponent<Renderer> ().material.color.a;
 						// While the spoon touches the patient, the filled spoon fades 0.01 alpha
 						// per frame; alpha at or below 0 means the dose is done.
@@ -127,14 +127,14 @@ public	GameObject sun;
 		if(col.gameObject.name.Equals ("DoctorKids_character_kid boy 1")){
 			sound2.Play ();
 			mouthOpen.SetActive(true);
-			temp = true;
+			feeding = true;
 		}
 	}
 	void OnTriggerExit2D (Collider2D col)
 	{
 		if (col.gameObject.name.Equals ("DoctorKids_character_kid boy 1")) {
 						sound2.Stop ();
-						temp = false;
+						feeding = false;
 						mouthOpen.SetActive (false);
 		}
 	}

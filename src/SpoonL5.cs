@@ -14,7 +14,7 @@ public class SpoonL5 : MonoBehaviour {
 	public GameObject tray;
 	public GameObject mOpen;
 	public GameObject sLips;
-	bool temp;
+	bool feeding;
 	bool drag;
 	public GameObject FaceExpressionObject;
 
@@ -50,7 +50,7 @@ public class SpoonL5 : MonoBehaviour {
 			sound2.enabled=false;
 			
 		}
-		if (temp) {
+		if (feeding) {
 			float alpha = GameObject.Find ("spoon-filled").GetComponent<Renderer> ().material.color.a;
 			alpha -= 0.01f;
 			GameObject.Find ("spoon-filled").GetComponent<Renderer> ().material.color = new Color (1f, 1f, 1f, alpha);
@@ -86,13 +86,13 @@ public class SpoonL5 : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter2D ()
 	{
-		temp = true;
+		feeding = true;
 	sound2.Play ();
 		mOpen.SetActive (true);
 	}
 	void OnTriggerExit2D ()
 	{
-		temp = false;
+		feeding = false;
 		sound2.Stop ();
 		mOpen.SetActive (false);
 			}

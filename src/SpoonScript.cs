@@ -11,7 +11,7 @@ public class SpoonScript : MonoBehaviour {
 	Collider2D coll2;
 	public GameObject LipsOpen;
 	
-	bool spoon;
+	bool feeding;
 	bool drag;
 	public GameObject part;
 	int getPef;
@@ -73,7 +73,7 @@ public class SpoonScript : MonoBehaviour {
 	void Update ()
 	{
 		
-		if(spoon)
+		if(feeding)
 		{
 			// Alpha can go a step below zero; the <= 0 checks below catch that.
 			if(GetComponent<Renderer>().material.color.a >= 0)
@@ -127,7 +127,7 @@ public class SpoonScript : MonoBehaviour {
 		// Only objects tagged "Kid" start the feeding; leaving any trigger stops it.
 		if (other.tag == "Kid") {
 			sound2.Play ();
-			spoon = true;
+			feeding = true;
 		}
 		
 	}
@@ -136,7 +136,7 @@ public class SpoonScript : MonoBehaviour {
 		if (sound2 != null) {
 			sound2.Stop ();
 		}
-		spoon = false;
+		feeding = false;
 	}
 	
 	IEnumerator SpoonWait()

@@ -25,7 +25,7 @@ public class StethoScopeScript : MonoBehaviour {
 	public GameObject back;
 	public Image front;
 	private bool drag;
-	private bool temp;
+	private bool overPatient;
 	public GameObject ring;
 	public GameObject FaceExpressionObject;
 
@@ -75,9 +75,9 @@ public class StethoScopeScript : MonoBehaviour {
 
 		// Fill rises 0.005 per frame only while both over the patient and dragged, so it takes
 		// about 200 frames.
-		if (temp == true && drag == true)
+		if (overPatient == true && drag == true)
 			front.fillAmount += 0.005f;
-		else if (temp == false && drag == false)
+		else if (overPatient == false && drag == false)
 			front.fillAmount = front.fillAmount;
 
 		// Exact equality only holds once MoveTowards has reached posIn.
@@ -117,7 +117,7 @@ public class StethoScopeScript : MonoBehaviour {
 	
 	void OnTriggerEnter2D(){
 
-		temp = true;
+		overPatient = true;
 		sound2.enabled = true;
 		sound2.Play (); 
 
@@ -125,7 +125,7 @@ public class StethoScopeScript : MonoBehaviour {
 
 	void OnTriggerExit2D(){
 
-		temp = false;
+		overPatient = false;
 		sound2.enabled = false;
 	}
 }

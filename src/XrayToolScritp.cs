@@ -14,7 +14,7 @@ public class XrayToolScritp : MonoBehaviour
 	private Vector3 posIn = new Vector3(-2.067f, 2.063f, 0);
 	private Vector3 posOut = new Vector3(0f, -10f, 0f);
 	private bool drag;
-	private bool temp;
+	private bool overPatient;
 
 	void OnMouseDown()
 	{
@@ -33,7 +33,7 @@ public class XrayToolScritp : MonoBehaviour
 
 	void Update()
 	{
-		if (temp && drag)
+		if (overPatient && drag)
 			front.fillAmount += 0.005f;
 
 		if (!drag && front.fillAmount >= 1)
@@ -55,12 +55,12 @@ public class XrayToolScritp : MonoBehaviour
 	void OnTriggerEnter2D(Collider2D other)
 	{
 		if (other.tag == "BG")
-			temp = true;
+			overPatient = true;
 	}
 
 	void OnTriggerExit2D(Collider2D other)
 	{
 		if (other.tag == "BG")
-			temp = false;
+			overPatient = false;
 	}
 }
