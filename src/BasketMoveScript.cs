@@ -37,7 +37,7 @@ public class BasketMoveScript : MonoBehaviour
 	/// </summary>
 	private int scorecheck = 400;//for updating star count check 
 
-	private bool pin;
+	private bool scored;
 
 	private bool drag = false;
 	private AudioSource[] sounds;
@@ -73,9 +73,9 @@ public class BasketMoveScript : MonoBehaviour
 
 	void Update ()
 	{
-		// pin is set on the first scoring catch and never cleared, so after that the score and
+		// scored is set on the first scoring catch and never cleared, so after that the score and
 		// star check run every frame.
-		if (pin) {
+		if (scored) {
 			scoreP.text = count.ToString ();	
 			GiveStars ();
 
@@ -84,9 +84,9 @@ public class BasketMoveScript : MonoBehaviour
 		Vector3 targetPos = new Vector3 (target.x, 0.0f, 0.0f);
 		gameObject.transform.position = new Vector3 (targetPos.x - maxWidth, -2.8f, 0.0f);
 
-		float Raw = Mathf.Clamp (targetPos.x, -maxWidth, maxWidth);
+		float clampedX = Mathf.Clamp (targetPos.x, -maxWidth, maxWidth);
 
-		targetPos = new Vector3 (Raw, targetPos.y, targetPos.z);
+		targetPos = new Vector3 (clampedX, targetPos.y, targetPos.z);
 		// This write overrides the unclamped position written just above, keeping the basket
 		// inside [-maxWidth, maxWidth].
 		gameObject.transform.position = new Vector3 (targetPos.x, -2.8f, 0.0f);
@@ -161,7 +161,7 @@ public class BasketMoveScript : MonoBehaviour
 		if (other.tag == "Apple") {
 			
 			fruitSound.Play ();
-			pin = true;
+			scored = true;
 			count += 40;		
 			other.GetComponent<Rigidbody2D> ().gravityScale = 5;
 			Instantiate (red, other.transform.position, Quaternion.identity);
@@ -174,7 +174,7 @@ public class BasketMoveScript : MonoBehaviour
 			fruitSound.Play ();
 
 			other.GetComponent<Rigidbody2D> ().gravityScale = 5;
-			pin = true;
+			scored = true;
 			count += 100;	
 			Instantiate (green, other.transform.position, Quaternion.identity);
 			Instantiate (green1, other.transform.position, Quaternion.identity);
@@ -187,7 +187,7 @@ public class BasketMoveScript : MonoBehaviour
 			fruitSound.Play ();
 
 			other.GetComponent<Rigidbody2D> ().gravityScale = 5;
-			pin = true;
+			scored = true;
 			count += 40;	
 			Instantiate (red, other.transform.position, Quaternion.identity);
 			Instantiate (red1, other.transform.position, Quaternion.identity);

@@ -53,8 +53,8 @@ public class CottonManager4 : MonoBehaviour {
 	{
 		sound2.Stop();
 
-		foreach(GameObject scene in arrows)
-			scene.SetActive(false);
+		foreach(GameObject arrow in arrows)
+			arrow.SetActive(false);
 		
 		drag = false;
 
@@ -93,8 +93,8 @@ public class CottonManager4 : MonoBehaviour {
 			{
 				hBack.SetActive(true);
 			}
-			Vector3 temp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			this.transform.position = new Vector2(temp.x,temp.y);
+			Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			this.transform.position = new Vector2(point.x,point.y);
 		}
 		
 		else 
@@ -117,10 +117,10 @@ public class CottonManager4 : MonoBehaviour {
 
 	IEnumerator ArrowSequence()
 	{
-		foreach(GameObject scene in arrows)
-			scene.SetActive(true);
+		foreach(GameObject arrow in arrows)
+			arrow.SetActive(true);
 		yield return new WaitForSeconds(duration);
-		foreach(GameObject scene in arrows)
-			scene.SetActive(false);
+		foreach(GameObject arrow in arrows)
+			arrow.SetActive(false);
 	}
 }

@@ -46,8 +46,8 @@ public class Cream : MonoBehaviour {
 
 
 		if (drag) {
-			Vector3 temp = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-			gameObject.transform.position = new Vector2 (temp.x, temp.y);
+			Vector3 point = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			gameObject.transform.position = new Vector2 (point.x, point.y);
 		}
 		
 		else if (drag == false && WoundClear.count == 7)
@@ -93,8 +93,8 @@ public class Cream : MonoBehaviour {
 			wnd.GetComponent<Collider2D>().enabled = false;
 		}
 
-		foreach(GameObject scene in arrows)
-			scene.SetActive(false);
+		foreach(GameObject arrow in arrows)
+			arrow.SetActive(false);
 		
 
 		drag = false;
@@ -117,10 +117,10 @@ public class Cream : MonoBehaviour {
 	
 	IEnumerator ArrowSequence()
 	{
-		foreach(GameObject scene in arrows)
-			scene.SetActive(true);
+		foreach(GameObject arrow in arrows)
+			arrow.SetActive(true);
 		yield return new WaitForSeconds(duration);
-		foreach(GameObject scene in arrows)
-			scene.SetActive(false);
+		foreach(GameObject arrow in arrows)
+			arrow.SetActive(false);
 	}
 }

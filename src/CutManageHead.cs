@@ -48,9 +48,9 @@ public class CutManageHead : MonoBehaviour
             count++;
             bandigetrayObj.SendMessage("TrayMovesOut");
             Debug.Log(count);
-            GameObject thp = (GameObject)Instantiate(other.gameObject, pos, Quaternion.identity);
-            thp.transform.parent = bandigetrayObj.transform;
-            thp.transform.localPosition = new Vector3(0.94f, -0.03f, 0f);
+            GameObject trayPlast = (GameObject)Instantiate(other.gameObject, pos, Quaternion.identity);
+            trayPlast.transform.parent = bandigetrayObj.transform;
+            trayPlast.transform.localPosition = new Vector3(0.94f, -0.03f, 0f);
             ring.GetComponent<Renderer>().sortingOrder = -4;
             GameObject.Find("cat_ SunnyPlast_small 1").GetComponent<AudioSource>().Play();
 

@@ -40,8 +40,8 @@ public class CutManageHead5 : MonoBehaviour
 			// Shared with CutManageMouth5 and is reset in cutManageBelly5.Start.
 			cutManageBelly5.count ++;
 			ScrollviewObj.SetActive(true);
-			GameObject thp = (GameObject)Instantiate(other.gameObject, pos, Quaternion.identity);
-			thp.transform.parent = bandigetrayObj.transform; 
+			GameObject trayPlast = (GameObject)Instantiate(other.gameObject, pos, Quaternion.identity);
+			trayPlast.transform.parent = bandigetrayObj.transform; 
 			bandigetrayObj.SendMessage ("TrayMovesOut");
 			ring.GetComponent<Renderer> ().sortingOrder = -5;
 			// Drops the ring onto the Default layer at order -5, so other sprites draw over it.

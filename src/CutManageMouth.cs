@@ -26,11 +26,11 @@ public class CutManageMouth : MonoBehaviour
 			bandigetrayObj.SendMessage ("TrayMovesOut");
 
 			Debug.Log(CutManageHead.count);
-			GameObject thp = (GameObject)Instantiate(other.gameObject, pos, Quaternion.identity);
-			thp.transform.parent = bandigetrayObj.transform; 
+			GameObject trayPlast = (GameObject)Instantiate(other.gameObject, pos, Quaternion.identity);
+			trayPlast.transform.parent = bandigetrayObj.transform; 
 			// Puts the copy in its slot on the tray; the spawn position is then overwritten by the
 			// local one.
-			thp.transform.localPosition=new Vector3(0.94f,-0.03f,0f);
+			trayPlast.transform.localPosition=new Vector3(0.94f,-0.03f,0f);
 
 			GameObject temp_bandige;
 			Vector3 pos2 = new Vector3(0.89f,0.59f,0f);

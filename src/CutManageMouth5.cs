@@ -24,8 +24,8 @@ public class CutManageMouth5 : MonoBehaviour
 			
 		{   cutManageBelly5.count++;
 			ScrollviewObj.SetActive(true);
-			GameObject thp = (GameObject)Instantiate(other.gameObject, pos, Quaternion.identity);
-			thp.transform.parent = bandigetrayObj.transform; 
+			GameObject trayPlast = (GameObject)Instantiate(other.gameObject, pos, Quaternion.identity);
+			trayPlast.transform.parent = bandigetrayObj.transform; 
 			bandigetrayObj.SendMessage ("TrayMovesOut");
 			
 			ring.GetComponent<Renderer> ().sortingOrder = -5;

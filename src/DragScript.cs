@@ -320,8 +320,8 @@ public class DragScript : MonoBehaviour
                         {
                             item.GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f,
                                 item.GetComponent<SpriteRenderer>().color.a - 0.02f);
-                            GameObject bg = GameObject.Find("barbg").transform.Find("barfill").gameObject;
-                            bg.transform.localScale = new Vector2(1f, bg.transform.localScale.y + 0.02f/3);
+                            GameObject barfill = GameObject.Find("barbg").transform.Find("barfill").gameObject;
+                            barfill.transform.localScale = new Vector2(1f, barfill.transform.localScale.y + 0.02f/3);
                             if (item.GetComponent<SpriteRenderer>().color.a <= 0)
                             {
                                 Instantiate(heartparticle, item.transform.position, Quaternion.identity); 

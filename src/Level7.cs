@@ -56,9 +56,9 @@ public class Level7 : MonoBehaviour {
 			GetComponent<AudioSource> ().Play ();
 			Destroy (GetComponent<BoxCollider2D> ());
 			GetComponent<SpriteRenderer> ().enabled = false;
-			GameObject a = transform.Find ("bandich").gameObject;
-			a.GetComponent<Animator> ().enabled = true;
-			bandigescrollmanager.GetComponent<ScrollManager>().ObjSelected=a;
+			GameObject bandich = transform.Find ("bandich").gameObject;
+			bandich.GetComponent<Animator> ().enabled = true;
+			bandigescrollmanager.GetComponent<ScrollManager>().ObjSelected=bandich;
 			bandichcount++;
 			bandigescroll.SetActive (true);
 			transform.Find ("arrow").GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, 0f);

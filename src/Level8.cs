@@ -80,9 +80,9 @@ public class Level8 : MonoBehaviour {
 			col.transform.position = new Vector2 (2f, -0.89f);
 			col.gameObject.SetActive (false);
 			GetComponent<AudioSource> ().Play ();
-			GameObject a = transform.Find ("bandich").gameObject; 
-			a.GetComponent<Animator> ().enabled = true;
-			bandigescrollmanager.GetComponent<ScrollManager>().ObjSelected=a;
+			GameObject bandich = transform.Find ("bandich").gameObject; 
+			bandich.GetComponent<Animator> ().enabled = true;
+			bandigescrollmanager.GetComponent<ScrollManager>().ObjSelected=bandich;
 			bandigescroll.SetActive (true);
 			GetComponent<SpriteRenderer> ().enabled = false;
 

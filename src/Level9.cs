@@ -84,10 +84,10 @@ public class Level9 : MonoBehaviour
 		{
 			GetComponent<BoxCollider2D>().enabled=false;
 			GetComponent<AudioSource>().Play();
-			Vector3 temp=blackteeth.transform.localPosition;
+			Vector3 toothPos=blackteeth.transform.localPosition;
 			// The tooth slides 1 unit over 1 second and is destroyed at the same moment, so the
 			// grid appears just as it vanishes.
-			blackteeth.gameObject.AddComponent<CCMoveTo>().create(new Vector3(temp.x,temp.y+1,0),1,true);
+			blackteeth.gameObject.AddComponent<CCMoveTo>().create(new Vector3(toothPos.x,toothPos.y+1,0),1,true);
 			Destroy(blackteeth,1);
 			Invoke("ShowGrid",1);
 		}
@@ -95,8 +95,8 @@ public class Level9 : MonoBehaviour
 		{
 			GetComponent<BoxCollider2D>().enabled=false;
 			GetComponent<AudioSource>().Play();
-			Vector3 temp=blackteeth.transform.localPosition;
-			blackteeth.gameObject.AddComponent<CCMoveTo>().create(new Vector3(temp.x,temp.y-1,0),1,true);
+			Vector3 toothPos=blackteeth.transform.localPosition;
+			blackteeth.gameObject.AddComponent<CCMoveTo>().create(new Vector3(toothPos.x,toothPos.y-1,0),1,true);
 			Destroy(blackteeth,1);
 			Invoke("ShowGrid",1);
 		}
@@ -104,8 +104,8 @@ public class Level9 : MonoBehaviour
 		{
 			GetComponent<BoxCollider2D>().enabled=false;
 			GetComponent<AudioSource>().Play();
-			Vector3 temp=blackteeth.transform.localPosition;
-			blackteeth.gameObject.AddComponent<CCMoveTo>().create(new Vector3(temp.x,temp.y-1,0),1,true);
+			Vector3 toothPos=blackteeth.transform.localPosition;
+			blackteeth.gameObject.AddComponent<CCMoveTo>().create(new Vector3(toothPos.x,toothPos.y-1,0),1,true);
 			Destroy(blackteeth,1);
 			Invoke("ShowGrid",1);
 		}

@@ -12,9 +12,9 @@ public class SequenceArr : ActionManager {
 	/// </summary>
 	void Start () {
 		for (int i=0; i<SequenceList.Count; i++) {
-			GameObject beer = SequenceList [i]; 
-			beer.transform.localScale = Vector3.zero;
-			beer.SendMessage ("PlayAction",i*0.5f+0.5f);		
+			GameObject item = SequenceList [i]; 
+			item.transform.localScale = Vector3.zero;
+			item.SendMessage ("PlayAction",i*0.5f+0.5f);		
 		}
 
 	}

@@ -190,16 +190,16 @@ public class ShirtMiniGame : MonoBehaviour {
 	void ShowHighLitedButton () 
 	{
 		GameObject btnPressed=EventSystem.current.currentSelectedGameObject;
-		foreach(GameObject botn in btntoHighLightList)
+		foreach(GameObject button in btntoHighLightList)
 		{
 			// Buttons are matched by name, so highlight buttons need unique names.
-			if(botn.name.Equals(btnPressed.name))
+			if(button.name.Equals(btnPressed.name))
 			{
 				btnPressed.GetComponent<Image>().sprite=btnPressed.GetComponent<Button>().spriteState.pressedSprite;
 				
 			}
 			else{
-				botn.GetComponent<Image>().sprite=botn.GetComponent<Button>().spriteState.disabledSprite;
+				button.GetComponent<Image>().sprite=button.GetComponent<Button>().spriteState.disabledSprite;
 			}
 		}
 

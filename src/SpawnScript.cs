@@ -34,10 +34,10 @@ public class SpawnScript : MonoBehaviour {
 				// Spawns forever, one fruit every 1 to 2 s, at the template fruit's height; it
 				// stops only when this object is disabled or destroyed.
 				while (true) {
-						Vector3 spanPosition = new Vector3(Random.Range(-maxWidth, maxWidth), fruit.transform.position.y, 0.0f);
+						Vector3 spawnPosition = new Vector3(Random.Range(-maxWidth, maxWidth), fruit.transform.position.y, 0.0f);
 						Quaternion spawnRotation = Quaternion.identity;
 
-						Instantiate(fruit, spanPosition, spawnRotation);
+						Instantiate(fruit, spawnPosition, spawnRotation);
 
 						yield return new WaitForSeconds(Random.Range(1.0f,2.0f));
 				}

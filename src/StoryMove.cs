@@ -18,9 +18,9 @@ public class StoryMove : MonoBehaviour {
 		GameObject.Find("level 2_BG").GetComponent<AudioSource>().enabled = true;
 
 		// Every entry in bees must be non-null, or the loop throws partway through.
-		foreach(GameObject i in bees){
+		foreach(GameObject bee in bees){
 
-			i.SetActive(true);
+			bee.SetActive(true);
 		}
 		GameObject.Find("dialogue_bg").SetActive(false);
 		Destroy(this.gameObject);

@@ -53,9 +53,9 @@ public class WeldingScritp : MonoBehaviour
 	{
 		GetComponent<Animator>().enabled = false;
 		GetComponent<SpriteRenderer>().sprite = wTool;
-		foreach(GameObject gam in arrows)
+		foreach(GameObject arrow in arrows)
 		{
-			gam.SetActive(false);
+			arrow.SetActive(false);
 		}
 		audio2.Stop();
 		drag = false;

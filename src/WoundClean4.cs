@@ -32,12 +32,12 @@ public class WoundClean4 : MonoBehaviour {
 			// clear a full wound, adding roughly 0.33.
 			if (GetComponent<Renderer>().material.color.a >0)
 			{
-				float atemp = GetComponent<Renderer>().material.color.a;
+				float alpha = GetComponent<Renderer>().material.color.a;
 				
-				atemp = atemp - 0.07f;
+				alpha = alpha - 0.07f;
 				
 				// Colour is reset to white, dropping any tint on the material.
-				GetComponent<Renderer>().material.color = new Color(1,1,1,atemp);
+				GetComponent<Renderer>().material.color = new Color(1,1,1,alpha);
 				hFront.fillAmount = hFront.fillAmount + 0.0225f;
 				                                                    
 			}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class WoundClear : MonoBehaviour {
 
-	private bool colD;
+	private bool fading;
 
 	private Vector3 pos ;
 
@@ -24,12 +24,12 @@ public class WoundClear : MonoBehaviour {
 
 	void Update () 
 	{
-		if(colD == true)
+		if(fading == true)
 		{
-			Color	alf = gameObject.GetComponent<Renderer>().material.color;
+			Color	color = gameObject.GetComponent<Renderer>().material.color;
 			// Fades by 0.01 per frame with no floor, so alpha keeps going below zero.
-			alf.a-=0.01f;
-			gameObject.GetComponent<Renderer>().material.color = alf;
+			color.a-=0.01f;
+			gameObject.GetComponent<Renderer>().material.color = color;
 		}
 
 
@@ -47,7 +47,7 @@ public class WoundClear : MonoBehaviour {
 
 		   if ((gameObject.GetComponent<Collider2D>()).enabled == false)
 		   {
-				colD = true;
+				fading = true;
 				count ++ ;
 				print(count);
 		   }

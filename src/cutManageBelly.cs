@@ -33,9 +33,9 @@ public class cutManageBelly : MonoBehaviour
             ScrollviewObj.SetActive(true);
             Debug.Log(CutManageHead.count);
             // Copies the dragged plaster back onto the tray before the original is destroyed.
-            GameObject thp = (GameObject)Instantiate(other.gameObject, pos, Quaternion.identity);
-            thp.transform.parent = bandigetrayObj.transform;
-            thp.transform.localPosition = new Vector3(0.94f, -0.03f, 0f);
+            GameObject trayPlast = (GameObject)Instantiate(other.gameObject, pos, Quaternion.identity);
+            trayPlast.transform.parent = bandigetrayObj.transform;
+            trayPlast.transform.localPosition = new Vector3(0.94f, -0.03f, 0f);
             ring.GetComponent<Renderer>().sortingOrder = -4;
             GameObject.Find("cat_ SunnyPlast_small 1").GetComponent<AudioSource>().Play();
             // The belly adds 0.34 and head and mouth add 0.33 each, so all three reach 1.0 and

@@ -29,8 +29,8 @@ public class cutManageBelly5 : MonoBehaviour
 		if (other.tag == "Plast")
 		{   count++;
 			ScrollviewObj.SetActive(true);
-			GameObject thp = (GameObject)Instantiate(other.gameObject, pos, Quaternion.identity);
-			thp.transform.parent = bandigetrayObj.transform; 
+			GameObject trayPlast = (GameObject)Instantiate(other.gameObject, pos, Quaternion.identity);
+			trayPlast.transform.parent = bandigetrayObj.transform; 
 			bandigetrayObj.SendMessage ("TrayMovesOut");
 			ring.GetComponent<Renderer> ().sortingOrder = -5;
 			ring.GetComponent<Renderer> ().sortingLayerName = "Default";
