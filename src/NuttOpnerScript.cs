@@ -63,9 +63,9 @@ public class NuttOpnerScript : MonoBehaviour {
         else if (drag)
         {
 
-            Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             // The 0.4 offset keeps the tool tip to the right of the cursor.
-            transform.position = new Vector2(pos.x+0.4f, pos.y);
+            transform.position = new Vector2(point.x+0.4f, point.y);
         }
         else
         {

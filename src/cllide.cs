@@ -21,9 +21,9 @@ public class cllide : MonoBehaviour
         
 			if (explosion)
 			{
-				GameObject o=((Transform)Instantiate(explosion,other.transform.position,other.transform.rotation)).gameObject;
+				GameObject effect=((Transform)Instantiate(explosion,other.transform.position,other.transform.rotation)).gameObject;
 				// The effect is destroyed after 2 seconds.
-				Destroy (o,2);
+				Destroy (effect,2);
 			}
 
 			other.GetComponent<Animator>().enabled = false;
