@@ -40,8 +40,8 @@ public class Level6 : MonoBehaviour {
 	/// </summary>
 	void OnMouseDown(){
 		
-		string tag = this.gameObject.name;
-		switch (tag) {
+		string objectName = this.gameObject.name;
+		switch (objectName) {
 		case "clsbtn":
 			if (firsttool != null) {
 				firsttool.SetActive (true);

@@ -70,8 +70,8 @@ public class Level7 : MonoBehaviour {
 
 	}
 	void OnMouseDown(){
-		string tag = this.gameObject.name;
-		switch (tag) {
+		string objectName = this.gameObject.name;
+		switch (objectName) {
 		case "hammerbucket":
 			if (flagbucket) {
 				GetComponent<Animator> ().enabled = true;
